@@ -365,7 +365,7 @@ namespace ClassLibraryAllPlatform.NVT
                     }
                 }
 
-                _bs.u(8); //general_level_idc
+                general_level_idc = (byte)_bs.u(8);
 
                 // Sub-layer entries exist only below the highest sub-layer, so the sizes use
                 // maxNumSubLayersMinus1 without adding one. Zero gives empty arrays and no reads.
