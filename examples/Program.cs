@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ClassLibraryAllPlatform;
+using ClassLibraryAllPlatform.NVT;
+
+// Usage: dotnet run --project examples -- <job> <args>
+//   sps <hex>                 H.265 SPS: width, height, chroma format, bit depths
+//   hvc1 <vps> <sps> <pps>    hvc1 sample entry with hvcC, as hex
+//   tkhd <id> <width> <height>  track header box, as hex
+//   stsz <size> [<size>...]   sample size box, as hex
+//   heaac <rate> <channels> <config hex>  HE-AAC wave format header, as hex
+//   url <device host[:port]> <url>  ONVIF URL corrected to the device address
+//   queue <size> <item>...    what a bounded queue keeps
+static class Program
+{
+    static string Hex(IEnumerable<byte> bytes) => Convert.ToHexString(bytes.ToArray());
+
+    static int Main(string[] args)
+    {
+        if (args.Length == 0)
+        {
+            Console.Error.WriteLine("jobs: sps, hvc1, tkhd, stsz, heaac, url, queue");
+            return 1;
+        }
+        string[] a = args.Skip(1).ToArray();
+        switch (args[0])
+        {
+            case "sps":
+                var sps = new H265.SPS(new List<byte>(Convert.FromHexString(a[0])));
+                Console.WriteLine($"width {sps.uiImageWidth} height {sps.uiImageHeight} chroma_format_idc {sps.chroma_format_idc} bit_depth_luma {sps.bit_depth_luma_minus8 + 8} bit_depth_chroma {sps.bit_depth_chroma_minus8 + 8}");
+                break;
+            case "hvc1":
+                Console.WriteLine(Hex(new HEVCSampleEntry(Convert.FromHexString(a[0]), Convert.FromHexString(a[1]), Convert.FromHexString(a[2])).OutputData()));
+                break;
+            case "tkhd":
+                Console.WriteLine(Hex(new MP4Box_TrackHeaderBox { track_ID = uint.Parse(a[0]), width = uint.Parse(a[1]) << 16, height = uint.Parse(a[2]) << 16 }.OutputData()));
+                break;
+            case "stsz":
+                var stsz = new MP4BOX_SampleSizeBox { sample_count = (uint)a.Length };
+                stsz.listSampleSize.AddRange(a.Select(uint.Parse));
+                Console.WriteLine(Hex(stsz.OutputData()));
+                break;
+            case "heaac":
+                var format = new HEAACWaveFormat { baAudioSpecificConfig = Convert.FromHexString(a[2]) };
+                format.wfInfo.wfx.wFormatTag = 0x1610;
+                format.wfInfo.wfx.nSamplesPerSec = uint.Parse(a[0]);
+                format.wfInfo.wfx.nChannels = ushort.Parse(a[1]);
+                format.wfInfo.wfx.cbSize = (ushort)(format.SizeOf - 18);
+                Console.WriteLine(format.ToHexString());
+                break;
+            case "url":
+                Console.WriteLine(NVTUtility.GetCorrectedONVIFHTTPUrl(a[0], a[1]));
+                break;
+            case "queue":
+                var queue = new QueueLimitSize<string>(int.Parse(a[0]));
+                foreach (string item in a.Skip(1))
+                {
+                    queue.Enqueue(item);
+                }
+                Console.WriteLine(string.Join(" ", queue));
+                break;
+            default:
+                Console.Error.WriteLine("unknown job " + args[0]);
+                return 1;
+        }
+        return 0;
+    }
+}
