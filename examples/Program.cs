@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using ClassLibraryAllPlatform;
 using ClassLibraryAllPlatform.NVT;
+using ClassLibraryUWP.ServiceReferenceONVIF;
 
 // Usage: dotnet run --project examples -- <job> <args>
 //   sps <hex>                 H.265 SPS: width, height, chroma format, bit depths
@@ -12,6 +14,7 @@ using ClassLibraryAllPlatform.NVT;
 //   heaac <rate> <channels> <config hex>  HE-AAC wave format header, as hex
 //   url <device host[:port]> <url>  ONVIF URL corrected to the device address
 //   queue <size> <item>...    what a bounded queue keeps
+//   pacs <door> <door> <area>  PACS calls through the proxy to the stand-in device
 static class Program
 {
     static string Hex(IEnumerable<byte> bytes) => Convert.ToHexString(bytes.ToArray());
@@ -20,7 +23,7 @@ static class Program
     {
         if (args.Length == 0)
         {
-            Console.Error.WriteLine("jobs: sps, hvc1, tkhd, stsz, heaac, url, queue");
+            Console.Error.WriteLine("jobs: sps, hvc1, tkhd, stsz, heaac, url, queue, pacs");
             return 1;
         }
         string[] a = args.Skip(1).ToArray();
@@ -60,10 +63,43 @@ static class Program
                 }
                 Console.WriteLine(string.Join(" ", queue));
                 break;
+            case "pacs":
+                Pacs(a).GetAwaiter().GetResult();
+                break;
             default:
                 Console.Error.WriteLine("unknown job " + args[0]);
                 return 1;
         }
         return 0;
+    }
+
+    static async Task Pacs(string[] names)
+    {
+        PACSPort port = new __InterfaceProxies.ServiceChannelProxy_PACSPort { Channel = new Stubs.AccessControlDevice() };
+        string first = await port.CreateAccessPointAsync(new AccessPoint { Name = names[0] });
+        string second = await port.CreateAccessPointAsync(new AccessPoint { Name = names[1] });
+        string area = await port.CreateAreaAsync(new Area { Name = names[2] });
+        foreach (AccessPointInfo info in (await port.GetAccessPointInfoListAsync(new GetAccessPointInfoListRequest())).AccessPointInfo)
+        {
+            Console.WriteLine($"access point {info.token} {info.Name}");
+        }
+        Console.WriteLine($"area {area} {(await port.GetAreasAsync(new GetAreasRequest(new[] { area }))).Area[0].Name}");
+        await port.ModifyAccessPointAsync(new AccessPoint { token = second, Name = names[1] + " (modified)", AreaTo = area });
+        Console.WriteLine($"modified {(await port.GetAccessPointsAsync(new GetAccessPointsRequest(new[] { second }))).AccessPoint[0].Name}");
+        await port.DisableAccessPointAsync(first);
+        Console.WriteLine($"{first} enabled after disable: {(await port.GetAccessPointStateAsync(first)).Enabled}");
+        await port.EnableAccessPointAsync(first);
+        Console.WriteLine($"{first} enabled after enable: {(await port.GetAccessPointStateAsync(first)).Enabled}");
+        await port.DeleteAccessPointAsync(first);
+        Console.WriteLine($"access points left: {(await port.GetAccessPointListAsync(new GetAccessPointListRequest())).AccessPoint.Length}");
+        Console.WriteLine($"max access points: {(await port.GetServiceCapabilitiesAsync()).MaxAccessPoints}");
+        try
+        {
+            await port.GetAccessPointStateAsync(first);
+        }
+        catch (System.ServiceModel.FaultException fault)
+        {
+            Console.WriteLine($"deleted token: {fault.Message}");
+        }
     }
 }
