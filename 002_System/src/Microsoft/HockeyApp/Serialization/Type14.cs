@@ -5,20 +5,12 @@
  * identity. The reader is walked node by node: matching items are parsed as uint and appended,
  * foreign elements are skipped, and CheckEndOfArray confirms the closing tag.
  */
-using Microsoft.HockeyApp.Extensibility;
-using Microsoft.HockeyApp.Extensions;
 using Microsoft.HockeyApp.Model;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
-using Windows.System.UserProfile;
-using Windows.Globalization;
 using System.Runtime.Serialization;
 using System.Xml;
-using Windows.Foundation.Collections;
-using Windows.Security.ExchangeActiveSyncProvisioning;
-using Windows.ApplicationModel;
-using HockeyAppRt;
 using ClassLibraryUWP.ServiceReferenceONVIF;
 
 namespace Microsoft.HockeyApp.Serialization

@@ -17,6 +17,7 @@ namespace System.Runtime.CompilerServices {
 	using System.Security;
 	using System.Security.Permissions;
 	using System.Reflection.Emit;
+	using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Json;
 	using System.Runtime.Versioning;
 	using System.Runtime.CompilerServices;

@@ -15,6 +15,7 @@ namespace System.Runtime.Serialization.Generated {
     using System.Collections.Generic;
     using System.Xml;
     using System.Runtime.Serialization;
+    using System.Runtime.Serialization.Json;
     using System.Runtime.CompilerServices;
     using DataContractDictionary = System.Collections.Generic.Dictionary<System.Xml.XmlQualifiedName, DataContract>;
 
