@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization.Generated;
 using System.Threading.Tasks;
 using ClassLibraryAllPlatform;
 using ClassLibraryAllPlatform.NVT;
@@ -15,6 +16,7 @@ using ClassLibraryUWP.ServiceReferenceONVIF;
 //   url <device host[:port]> <url>  ONVIF URL corrected to the device address
 //   queue <size> <item>...    what a bounded queue keeps
 //   pacs <door> <door> <area>  PACS calls through the proxy to the stand-in device
+//   json|xml <contract> <file>  reads the contract from the file and writes it back
 static class Program
 {
     static string Hex(IEnumerable<byte> bytes) => Convert.ToHexString(bytes.ToArray());
@@ -23,7 +25,7 @@ static class Program
     {
         if (args.Length == 0)
         {
-            Console.Error.WriteLine("jobs: sps, hvc1, tkhd, stsz, heaac, url, queue, pacs");
+            Console.Error.WriteLine("jobs: sps, hvc1, tkhd, stsz, heaac, url, queue, pacs, json, xml");
             return 1;
         }
         string[] a = args.Skip(1).ToArray();
@@ -66,11 +68,47 @@ static class Program
             case "pacs":
                 Pacs(a).GetAwaiter().GetResult();
                 break;
+            case "json":
+            case "xml":
+                Contract(args[0] == "json", a[0], a[1]);
+                break;
             default:
                 Console.Error.WriteLine("unknown job " + args[0]);
                 return 1;
         }
         return 0;
+    }
+
+    static readonly Dictionary<string, Type> Contracts = new Dictionary<string, Type>
+    {
+        ["ExceptionDetail"] = typeof(System.ServiceModel.ExceptionDetail),
+        ["AppVersions"] = typeof(List<Microsoft.HockeyApp.Model.AppVersion>),
+        ["FeedbackResponseSingle"] = typeof(Microsoft.HockeyApp.Model.FeedbackResponseSingle),
+        ["AdalUserInfo"] = typeof(Microsoft.Identity.Core.Cache.AdalUserInfo),
+        ["IdToken"] = typeof(Microsoft.IdentityModel.Clients.ActiveDirectory.Internal.OAuth2.IdToken),
+        ["Strings"] = typeof(List<string>),
+        ["DeviceAuthPayload"] = typeof(Microsoft.IdentityModel.Clients.ActiveDirectory.Internal.OAuth2.DeviceAuthPayload),
+        ["JWTPayload"] = typeof(Microsoft.IdentityModel.Clients.ActiveDirectory.Internal.ClientCreds.JsonWebToken.JWTPayload),
+        ["JWTHeaderWithCertificate"] = typeof(Microsoft.IdentityModel.Clients.ActiveDirectory.Internal.ClientCreds.JsonWebToken.JWTHeaderWithCertificate),
+        ["DeviceEntity"] = typeof(DeviceEntity),
+        ["DataEntity"] = typeof(DataEntity),
+        ["ConfigurationEntity"] = typeof(ConfigurationEntity),
+    };
+
+    static void Contract(bool json, string name, string file)
+    {
+        using var input = System.IO.File.OpenRead(file);
+        using var output = Console.OpenStandardOutput();
+        if (name == "UnsignedInts")
+        {
+            var list = new List<uint>();
+            GeneratedContracts.ReadInto(input, list, json);
+            Console.WriteLine(string.Join(" ", list));
+            return;
+        }
+        GeneratedContracts.Write(output, GeneratedContracts.Read(input, Contracts[name], json), json);
+        output.Flush();
+        Console.WriteLine();
     }
 
     static async Task Pacs(string[] names)

@@ -96,7 +96,7 @@ namespace System.Runtime.Serialization
             {
                 throw new SerializationException("No data contract for type " + obj.GetType());
             }
-            using (XmlWriter writer = json ? JsonReaderWriterFactory.CreateJsonWriter(stream, Text.Encoding.UTF8, false) : XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, CloseOutput = false }))
+            using (XmlWriter writer = json ? JsonReaderWriterFactory.CreateJsonWriter(stream, Text.Encoding.UTF8, false) : XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, CloseOutput = false, Encoding = new Text.UTF8Encoding(false) }))
             {
                 XmlWriterDelegator delegator = new XmlWriterDelegator(writer, json);
                 if (json)
