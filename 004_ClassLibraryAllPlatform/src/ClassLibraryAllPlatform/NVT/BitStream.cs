@@ -29,7 +29,7 @@ namespace ClassLibraryAllPlatform.NVT
                 {
                     throw new Exception("Read past the end of the bit stream");
                 }
-                int bit = (_data[byteIndex] >> (7 - (int)(_bitPosition & 7))) & 1;
+                uint bit = (uint)(_data[byteIndex] >> (7 - (int)(_bitPosition & 7))) & 1;
                 value = (value << 1) | (UInt64)bit;
                 _bitPosition++;
             }
