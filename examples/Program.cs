@@ -98,7 +98,6 @@ static class Program
     static void Contract(bool json, string name, string file)
     {
         using var input = System.IO.File.OpenRead(file);
-        using var output = Console.OpenStandardOutput();
         if (name == "UnsignedInts")
         {
             var list = new List<uint>();
@@ -106,6 +105,7 @@ static class Program
             Console.WriteLine(string.Join(" ", list));
             return;
         }
+        using var output = Console.OpenStandardOutput();
         GeneratedContracts.Write(output, GeneratedContracts.Read(input, Contracts[name], json), json);
         output.Flush();
         Console.WriteLine();

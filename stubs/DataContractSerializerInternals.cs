@@ -74,18 +74,24 @@ namespace System.Runtime.Serialization
         /// <summary>Reads one object of the type from XML, or from JSON when json is true.</summary>
         public static object ReadObject(Stream stream, Type type, bool json)
         {
-            XmlReader reader = json ? JsonReaderWriterFactory.CreateJsonReader(stream, XmlDictionaryReaderQuotas.Max) : XmlReader.Create(stream);
-            XmlObjectSerializerReadContext context = json ? new Json.XmlObjectSerializerReadContextComplexJson() : new XmlObjectSerializerReadContext();
-            return context.ReadRoot(new XmlReaderDelegator(reader), type);
+            return ReadRoot(stream, type, json, null);
         }
 
         /// <summary>Fills a collection that has no setter, as a get-only member is read.</summary>
         public static void ReadIntoCollection(Stream stream, object collection, bool json)
         {
+            ReadRoot(stream, collection.GetType(), json, collection);
+        }
+
+        private static object ReadRoot(Stream stream, Type type, bool json, object getOnlyCollection)
+        {
             XmlReader reader = json ? JsonReaderWriterFactory.CreateJsonReader(stream, XmlDictionaryReaderQuotas.Max) : XmlReader.Create(stream);
             XmlObjectSerializerReadContext context = json ? new Json.XmlObjectSerializerReadContextComplexJson() : new XmlObjectSerializerReadContext();
-            context.StoreCollectionMemberInfo(collection);
-            context.ReadRoot(new XmlReaderDelegator(reader), collection.GetType());
+            if (getOnlyCollection != null)
+            {
+                context.StoreCollectionMemberInfo(getOnlyCollection);
+            }
+            return context.ReadRoot(new XmlReaderDelegator(reader), type);
         }
 
         /// <summary>Writes the object as XML, or as JSON when json is true.</summary>
