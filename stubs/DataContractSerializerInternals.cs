@@ -438,6 +438,16 @@ namespace System.Runtime.Serialization
         /// object with no data members.</summary>
         private object ReadSimpleValue(XmlReaderDelegator reader, Type type)
         {
+            if (type == typeof(DateTimeOffset) && this is Json.XmlObjectSerializerReadContextComplexJson)
+            {
+                // JSON form: {"DateTime":"\/Date(milliseconds since 1970 UTC)\/","OffsetMinutes":n}
+                XmlReader xml = reader.UnderlyingReader;
+                xml.ReadStartElement();
+                string date = xml.ReadElementContentAsString("DateTime", string.Empty);
+                int offsetMinutes = XmlConvert.ToInt32(xml.ReadElementContentAsString("OffsetMinutes", string.Empty));
+                xml.ReadEndElement();
+                return DateTimeOffset.FromUnixTimeMilliseconds(long.Parse(date.Substring(6, date.Length - 8), CultureInfo.InvariantCulture)).ToOffset(TimeSpan.FromMinutes(offsetMinutes));
+            }
             if (type == typeof(DateTimeOffset))
             {
                 return XmlConvert.ToDateTimeOffset(reader.ReadElementContentAsString());
@@ -519,6 +529,16 @@ namespace System.Runtime.Serialization
                 CollectionItemName = collection.CollectionItemName;
                 collection.Write(writer, obj, this);
                 CollectionItemName = outerItemName;
+            }
+            else if (obj is DateTimeOffset && writer.IsJson)
+            {
+                DateTimeOffset value = (DateTimeOffset)obj;
+                writer.UnderlyingWriter.WriteAttributeString("type", "object");
+                writer.UnderlyingWriter.WriteElementString("DateTime", "/Date(" + value.ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture) + ")/");
+                writer.UnderlyingWriter.WriteStartElement("OffsetMinutes");
+                writer.UnderlyingWriter.WriteAttributeString("type", "number");
+                writer.UnderlyingWriter.WriteString(XmlConvert.ToString((int)value.Offset.TotalMinutes));
+                writer.UnderlyingWriter.WriteEndElement();
             }
             else if (obj is DateTimeOffset)
             {

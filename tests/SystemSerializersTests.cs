@@ -69,10 +69,12 @@ public class SystemSerializersTests
     [Fact]
     public void AdalTokensRoundTripAsJson()
     {
-        var user = RoundTrip<AdalUserInfo>("{\"DisplayableId\":\"ann\",\"PasswordChangeUrl\":\"https://x/pw\",\"PasswordExpiresOn\":\"2027-01-02T03:04:05+01:00\",\"UniqueId\":\"u1\"}", true);
+        var user = RoundTrip<AdalUserInfo>("{\"DisplayableId\":\"ann\",\"PasswordChangeUrl\":\"https://x/pw\",\"PasswordExpiresOn\":{\"DateTime\":\"\\/Date(1798855445000)\\/\",\"OffsetMinutes\":60},\"UniqueId\":\"u1\"}", true);
         Assert.Equal("ann", user.DisplayableId);
         Assert.Equal(new Uri("https://x/pw"), user.PasswordChangeUrl);
         Assert.Equal(new DateTimeOffset(2027, 1, 2, 3, 4, 5, TimeSpan.FromHours(1)), user.PasswordExpiresOn);
+        Assert.Equal(TimeSpan.FromHours(1), user.PasswordExpiresOn.Value.Offset);
+        Assert.Null(RoundTrip<AdalUserInfo>("{\"PasswordExpiresOn\":null}", true).PasswordExpiresOn);
         var token = RoundTrip<IdToken>("{\"upn\":\"ann@x\",\"pwd_exp\":3600,\"tid\":\"t\"}", true);
         Assert.Equal("ann@x", token.UPN);
         Assert.Equal(3600, token.PasswordExpiration);
