@@ -475,6 +475,7 @@ namespace System.Runtime.Serialization
 
     public class XmlObjectSerializerWriteContext : XmlObjectSerializerContext
     {
+        private static readonly XmlDictionaryString[] DateTimeOffsetMemberNames = { new XmlDictionary().Add("DateTime"), new XmlDictionary().Add("OffsetMinutes") };
         public XmlDictionaryString CollectionItemName { get; private set; }
 
         public void IncrementCollectionCountGeneric<T>(XmlWriterDelegator writer, ICollection<T> collection)
@@ -534,11 +535,8 @@ namespace System.Runtime.Serialization
             {
                 DateTimeOffset value = (DateTimeOffset)obj;
                 writer.UnderlyingWriter.WriteAttributeString("type", "object");
-                writer.UnderlyingWriter.WriteElementString("DateTime", "/Date(" + value.ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture) + ")/");
-                writer.UnderlyingWriter.WriteStartElement("OffsetMinutes");
-                writer.UnderlyingWriter.WriteAttributeString("type", "number");
-                writer.UnderlyingWriter.WriteString(XmlConvert.ToString((int)value.Offset.TotalMinutes));
-                writer.UnderlyingWriter.WriteEndElement();
+                WriteString(writer, "/Date(" + value.ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture) + ")/", DateTimeOffsetMemberNames[0], null);
+                writer.WriteInt((int)value.Offset.TotalMinutes, DateTimeOffsetMemberNames[1], null);
             }
             else if (obj is DateTimeOffset)
             {
