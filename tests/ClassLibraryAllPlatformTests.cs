@@ -57,6 +57,9 @@ public class ClassLibraryAllPlatformTests
         string hex = Hex(mp4a.OutputData());
         Assert.StartsWith("0000004B6D703461", hex);
         Assert.EndsWith("000000276573647300000000" + "03190000" + "00" + "04114015000000" + "0000000000000000" + "05021210" + "060102", hex);
+
+        mp4a.esds.esDescriptor.decConfigDescr.listprofileLevelIndicationIndexDescr.Add(new ProfileLevelIndicationIndexDescriptor { profileLevelIndicationIndex = 7 });
+        Assert.EndsWith("05021210" + "140107" + "060102", Hex(mp4a.OutputData()));
     }
 
     [Fact]
@@ -77,7 +80,7 @@ public class ClassLibraryAllPlatformTests
         avc1.config.AVCConfig.listPPS.Add(new List<byte> { 0x68 });
         string hex = Hex(avc1.OutputData());
         Assert.Equal(86 + 22 + 20, hex.Length / 2);
-        Assert.EndsWith("0000001661766343" + "0142000003" + "0100026742" + "01000168" + "0000001462747274" + "000000000000000000000001", hex);
+        Assert.EndsWith("0000001661766343" + "01420000FF" + "E100026742" + "01000168" + "0000001462747274" + "000000000000000000000001", hex);
         Assert.Equal(hex, Hex(avc1.OutputData()));
 
         avc1.config.AVCConfig.listSPS.AddRange(Enumerable.Repeat(new List<byte>(), 31));
@@ -139,6 +142,12 @@ public class ClassLibraryAllPlatformTests
         Assert.Equal(0ul, sps.bit_depth_luma_minus8);
         Assert.Equal(1, sps.ProfileID);
         Assert.Equal(93, sps.general_level_idc);
+
+        // Short-term sets 1 to 3 are each predicted from the set before (inter-RPS); the VUI after
+        // them ends with min_spatial_segmentation_idc 5.
+        var inter = new H265.SPS(new List<byte>(Convert.FromHexString("42010101600000030090000003000003005DA00A080F16595EE4D8ABFB4BE5C01466820108")));
+        Assert.Equal(320u, inter.uiImageWidth);
+        Assert.Equal(5ul, inter.min_spatial_segmentation_idc);
 
         Assert.Throws<Exception>(() => new H265.SPS(new List<byte> { 0x40, 0x01, 0x0C }));
         Assert.Throws<Exception>(() => new H265.SPS(new List<byte> { 0xC2, 0x01 }));

@@ -144,15 +144,16 @@ namespace ClassLibraryAllPlatform
             listData.Add(AVCConfig.AVCProfileIndication);
             listData.Add(AVCConfig.profile_compatibility);
             listData.Add(AVCConfig.AVCLevelIndication);
-            // Only two bits are kept, and 3 means NAL units carry 4-byte length prefixes.
-            listData.Add((byte)(AVCConfig.lengthSizeMinusOne & 0x03));
+            // Only two bits are kept, under six reserved one bits, and 3 means NAL units carry
+            // 4-byte length prefixes.
+            listData.Add((byte)(0xFC | (AVCConfig.lengthSizeMinusOne & 0x03)));
             // The SPS count has only 5 bits, while the PPS count below gets a whole byte. Either
             // check throws after the bytes before it have already been appended.
             if (AVCConfig.listSPS.Count > 0x1F)
             {
                 throw new Exception("numOfSequenceParameterSets in AVCDecoderConfigurationRecord cannot be greater than 0x1F (i.e. 31)");
             }
-            listData.Add((byte)(AVCConfig.listSPS.Count & 0x1F));
+            listData.Add((byte)(0xE0 | (AVCConfig.listSPS.Count & 0x1F)));
             foreach (List<byte> listTemp in AVCConfig.listSPS)
             {
                 // Each set is written as a 16-bit big-endian length followed by its bytes, so a
@@ -456,12 +457,12 @@ namespace ClassLibraryAllPlatform
             dtTimeStamp = System.DateTime.Now;
             // iSampleGroupCount is raised here but lowered only when the finalizer runs, so it
             // stays high until garbage collection.
-            iSampleGroupCount++;
+            System.Threading.Interlocked.Increment(ref iSampleGroupCount);
         }
 
         ~SampleGroup()
         {
-            iSampleGroupCount--;
+            System.Threading.Interlocked.Decrement(ref iSampleGroupCount);
         }
 
         public static int iSampleGroupCount = 0;

@@ -343,6 +343,11 @@ namespace ClassLibraryAllPlatform
                 listSizeData.Add((byte)(ui & 0x7F));
 
             }
+            // An empty payload still takes one size byte, 0.
+            if (listSizeData.Count == 0)
+            {
+                listSizeData.Add(0);
+            }
             // Every group except the least significant gets the continuation bit 0x80. After the
             // reversal, the last byte is the only one without it. For 200 this gives 0x48, 0x81.
             for (int j = 1; j < listSizeData.Count; j++)
@@ -532,7 +537,7 @@ namespace ClassLibraryAllPlatform
     public sealed class ProfileLevelIndicationIndexDescriptor: BaseDescriptor
     {
         public byte profileLevelIndicationIndex;
-        public ProfileLevelIndicationIndexDescriptor() : base(5)
+        public ProfileLevelIndicationIndexDescriptor() : base(0x14)
 
         {
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ClassLibraryAllPlatform.NVT
 {
@@ -80,6 +81,9 @@ namespace ClassLibraryAllPlatform.NVT
             min_spatial_segmentation_idc;
             private bool nal_hrd_parameters_present_flag;
             private bool vcl_hrd_parameters_present_flag;
+            // DeltaPocS0 then DeltaPocS1 of each short-term set read so far; inter-RPS sets are
+            // predicted from them.
+            private List<Int64[]> listDeltaPocs = new List<Int64[]>();
             #endregion
 
             #region Public Member Variables
@@ -534,7 +538,24 @@ namespace ClassLibraryAllPlatform.NVT
                     {
                         delta_idx_minus1 = _bs.ue();
                     }
-                    _bs.ue(); //abs_delta_rps_minus1
+                    // delta_rps_sign, then abs_delta_rps_minus1.
+                    Int64 deltaRps = (1 - 2 * (Int64)_bs.u(1)) * ((Int64)_bs.ue() + 1);
+                    Int64[] refDeltaPocs = listDeltaPocs[(int)(stRpsIdx - (delta_idx_minus1 + 1))];
+                    List<Int64> listDPoc = new List<Int64>();
+                    // One entry per picture of the reference set, and one for deltaRps itself.
+                    for (int j = 0; j <= refDeltaPocs.Length; j++)
+                    {
+                        Boolean used_by_curr_pic_flag = _bs.u(1) != 0;
+                        // use_delta_flag is sent only when used_by_curr_pic_flag is 0.
+                        Boolean use_delta_flag = used_by_curr_pic_flag || _bs.u(1) != 0;
+                        Int64 dPoc = (j < refDeltaPocs.Length ? refDeltaPocs[j] : 0) + deltaRps;
+                        if (use_delta_flag && dPoc != 0)
+                        {
+                            listDPoc.Add(dPoc);
+                        }
+                    }
+                    // Negatives nearest first, then positives nearest first.
+                    listDeltaPocs.Add(listDPoc.Where(d => d < 0).OrderByDescending(d => d).Concat(listDPoc.Where(d => d > 0).OrderBy(d => d)).ToArray());
                 }
                 else
                 {
@@ -546,11 +567,13 @@ namespace ClassLibraryAllPlatform.NVT
                         throw new Exception("num_negative_pics or num_positive_pics is out of range");
                     }
                     // Each picture costs one ue() delta and one used flag, negatives first.
+                    Int64[] deltaPocs = new Int64[num_negative_pics + num_positive_pics];
                     UInt64[] delta_poc_s0_minus1 = new UInt64[num_negative_pics];
                     Boolean[] used_by_curr_pic_s0_flag = new Boolean[num_negative_pics];
                     for (UInt64 i = 0; i < num_negative_pics; i++)
                     {
                         delta_poc_s0_minus1[i] = _bs.ue();
+                        deltaPocs[i] = (i == 0 ? 0 : deltaPocs[i - 1]) - (Int64)delta_poc_s0_minus1[i] - 1;
                         used_by_curr_pic_s0_flag[i] = _bs.u(1) != 0;
                     }
                     UInt64[] delta_poc_s1_minus1 = new UInt64[num_positive_pics];
@@ -558,8 +581,10 @@ namespace ClassLibraryAllPlatform.NVT
                     for (UInt64 i = 0; i < num_positive_pics; i++)
                     {
                         delta_poc_s1_minus1[i] = _bs.ue();
+                        deltaPocs[num_negative_pics + i] = (i == 0 ? 0 : deltaPocs[num_negative_pics + i - 1]) + (Int64)delta_poc_s1_minus1[i] + 1;
                         used_by_curr_pic_s1_flag[i] = _bs.u(1) != 0;
                     }
+                    listDeltaPocs.Add(deltaPocs);
                 }
             }
 
@@ -695,6 +720,10 @@ namespace ClassLibraryAllPlatform.NVT
                     if (!fixed_pic_rate_general_flag[i])
                     {
                         fixed_pic_rate_within_cvs_flag[i] = _bs.u(1) != 0;
+                    }
+                    else
+                    {
+                        fixed_pic_rate_within_cvs_flag[i] = true; // inferred when the general flag is set
                     }
                     if (fixed_pic_rate_within_cvs_flag[i])
                     {
