@@ -22,7 +22,7 @@ namespace __InterfaceProxies
             // but renaming the member breaks the string and GetMethod returns null, which fails at
             // the MethodHandle access with NullReferenceException on the first call, not at
             // compile time.
-            return (Task < ServiceCapabilities>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetServiceCapabilitiesAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[0], new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[0]);
+            return (Task<ServiceCapabilities>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetServiceCapabilitiesAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[0], new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[0]);
         }
 
         Task<GetAccessPointInfoResponse> PACSPort.GetAccessPointInfoAsync(GetAccessPointInfoRequest request)
@@ -30,10 +30,10 @@ namespace __InterfaceProxies
             // The MethodInfo is resolved on every call, not cached. GetMethodFromHandle with the
             // interface's type handle ties the method to PACSPort, so the base sees the interface
             // member rather than this class's explicit implementation.
-            return (Task < GetAccessPointInfoResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointInfoAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAccessPointInfoResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointInfoAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAccessPointInfoRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -44,10 +44,10 @@ namespace __InterfaceProxies
             // The type array and the argument array must stay in the same order and length as the
             // interface signature; the base receives the arguments positionally and relies on them
             // matching the MethodInfo's parameters.
-            return (Task < GetAccessPointInfoListResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointInfoListAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAccessPointInfoListResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointInfoListAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAccessPointInfoListRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -55,10 +55,10 @@ namespace __InterfaceProxies
 
         Task<GetAccessPointsResponse> PACSPort.GetAccessPointsAsync(GetAccessPointsRequest request)
         {
-            return (Task < GetAccessPointsResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointsAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAccessPointsResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointsAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAccessPointsRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -66,10 +66,10 @@ namespace __InterfaceProxies
 
         Task<GetAccessPointListResponse> PACSPort.GetAccessPointListAsync(GetAccessPointListRequest request)
         {
-            return (Task < GetAccessPointListResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointListAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAccessPointListResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointListAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAccessPointListRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -83,10 +83,10 @@ namespace __InterfaceProxies
         {
             // The task result is the string produced by the service for the new access point; null
             // or an empty result passes through unchanged.
-            return (Task < string>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("CreateAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<string>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("CreateAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(AccessPoint)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 AccessPoint
             });
@@ -97,10 +97,10 @@ namespace __InterfaceProxies
             // Set, Modify and Create share one parameter type, so only the method name string
             // tells these three calls apart; a typo here sends the request to a different
             // operation or to none.
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(AccessPoint)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 AccessPoint
             });
@@ -108,10 +108,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.ModifyAccessPointAsync(AccessPoint AccessPoint)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ModifyAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ModifyAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(AccessPoint)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 AccessPoint
             });
@@ -119,10 +119,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.DeleteAccessPointAsync(string Token)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -133,11 +133,11 @@ namespace __InterfaceProxies
             // Both parameters are strings, so the type array alone cannot catch swapped arguments;
             // Token must stay first and AuthenticationProfileToken second to line up with the
             // interface order.
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAccessPointAuthenticationProfileAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[2]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAccessPointAuthenticationProfileAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[2]
             {
                 typeof(string),
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[2]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[2]
             {
                 Token,
                 AuthenticationProfileToken
@@ -146,10 +146,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.DeleteAccessPointAuthenticationProfileAsync(string Token)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAccessPointAuthenticationProfileAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAccessPointAuthenticationProfileAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -157,10 +157,10 @@ namespace __InterfaceProxies
 
         Task<GetAreaInfoResponse> PACSPort.GetAreaInfoAsync(GetAreaInfoRequest request)
         {
-            return (Task < GetAreaInfoResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaInfoAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAreaInfoResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaInfoAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAreaInfoRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -168,10 +168,10 @@ namespace __InterfaceProxies
 
         Task<GetAreaInfoListResponse> PACSPort.GetAreaInfoListAsync(GetAreaInfoListRequest request)
         {
-            return (Task < GetAreaInfoListResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaInfoListAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAreaInfoListResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaInfoListAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAreaInfoListRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -179,10 +179,10 @@ namespace __InterfaceProxies
 
         Task<GetAreasResponse> PACSPort.GetAreasAsync(GetAreasRequest request)
         {
-            return (Task < GetAreasResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreasAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAreasResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreasAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAreasRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -190,10 +190,10 @@ namespace __InterfaceProxies
 
         Task<GetAreaListResponse> PACSPort.GetAreaListAsync(GetAreaListRequest request)
         {
-            return (Task < GetAreaListResponse>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaListAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<GetAreaListResponse>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAreaListAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(GetAreaListRequest)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 request
             });
@@ -203,10 +203,10 @@ namespace __InterfaceProxies
         {
             // As with access points, the Area parameter shadows the type name only inside the
             // argument array; typeof(Area) still names the type.
-            return (Task < string>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("CreateAreaAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<string>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("CreateAreaAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(Area)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Area
             });
@@ -214,10 +214,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.SetAreaAsync(Area Area)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAreaAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("SetAreaAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(Area)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Area
             });
@@ -225,10 +225,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.ModifyAreaAsync(Area Area)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ModifyAreaAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ModifyAreaAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(Area)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Area
             });
@@ -236,10 +236,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.DeleteAreaAsync(string Token)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAreaAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DeleteAreaAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -249,10 +249,10 @@ namespace __InterfaceProxies
         {
             // A null Token is placed in the argument array as is; nothing here checks it before
             // the call reaches the channel.
-            return (Task < AccessPointState>)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointStateAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task<AccessPointState>)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("GetAccessPointStateAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -260,10 +260,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.EnableAccessPointAsync(string Token)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("EnableAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("EnableAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -271,10 +271,10 @@ namespace __InterfaceProxies
 
         Task PACSPort.DisableAccessPointAsync(string Token)
         {
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DisableAccessPointAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[1]
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("DisableAccessPointAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[1]
             {
                 typeof(string)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[1]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[1]
             {
                 Token
             });
@@ -285,19 +285,19 @@ namespace __InterfaceProxies
             // Four parameters, three of them strings, so the order AccessPointToken,
             // CredentialToken, Reason must match the interface exactly; a swap compiles and
             // resolves the same method but sends the wrong values. Decision is boxed into the
-            // object array, which is why it is cast to object.
-            return (Task)base.Invoke((System.Reflection.MethodInfo)(object)(System.Reflection.MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ExternalAuthorizationAsync", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, (System.Reflection.Binder)null, new Type[4]
+            // object array.
+            return (Task)base.Invoke((MethodInfo)MethodBase.GetMethodFromHandle(typeof(PACSPort).GetMethod("ExternalAuthorizationAsync", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[4]
             {
                 typeof(string),
                 typeof(string),
                 typeof(string),
                 typeof(Decision)
-            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle)), new object[4]
+            }, new ParameterModifier[0]).MethodHandle, typeof(PACSPort).TypeHandle), new object[4]
             {
                 AccessPointToken,
                 CredentialToken,
                 Reason,
-                (object)Decision
+                Decision
             });
         }
     }
