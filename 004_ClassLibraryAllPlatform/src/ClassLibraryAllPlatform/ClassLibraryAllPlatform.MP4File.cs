@@ -12,7 +12,7 @@ namespace ClassLibraryAllPlatform
     /// </summary>
     public sealed class MP4Box_TrackHeaderBox : MP4BoxFull
     {
-        uint reserveed = 0;
+        uint reserved = 0;
 
         public uint creation_time { get; set; }
         public uint modification_time { get; set; }
@@ -56,7 +56,7 @@ namespace ClassLibraryAllPlatform
             listData.AddRange(BitConverter.GetBytes (creation_time).Reverse());
             listData.AddRange(BitConverter.GetBytes (modification_time).Reverse());
             listData.AddRange(BitConverter.GetBytes (track_ID).Reverse());
-            listData.AddRange(BitConverter.GetBytes(reserveed).Reverse());
+            listData.AddRange(BitConverter.GetBytes(reserved).Reverse());
             listData.AddRange(BitConverter.GetBytes(duration).Reverse());
 
             foreach (uint ui in aui_reserved)
@@ -389,10 +389,9 @@ namespace ClassLibraryAllPlatform
             bval = (byte)(bval | (upStream ? 0x02 : 0));
             bval = (byte)(bval | 0x01);
             listData.Add(bval);
-            byte[] bArray = PCLUtility.GetByteArrayBigEndian(bufferSizeDB);
             // bufferSizeDB is a 24-bit field. Dropping the first of the four big-endian bytes
             // keeps the low 24 bits, so values of 2^24 and above are truncated.
-            listData.AddRange(bArray.Skip(1));
+            listData.AddRange(PCLUtility.GetByteArrayBigEndian(bufferSizeDB).Skip(1));
             listData.AddRange(PCLUtility.GetByteArrayBigEndian(maxBitrate));
             listData.AddRange(PCLUtility.GetByteArrayBigEndian(avgBitrate));
             // Child descriptors follow the fixed fields, each carrying its own tag and size.
@@ -469,8 +468,7 @@ namespace ClassLibraryAllPlatform
                 // URLstring with URL_Flag set throws here.
                 URLlength = (byte)URLstring.Length;
                 listData.Add(URLlength);
-                byte[] bArray = Encoding.UTF8.GetBytes(URLstring);
-                listData.AddRange(bArray);
+                listData.AddRange(Encoding.UTF8.GetBytes(URLstring));
 
             }
             if (OCRstreamFlag)
@@ -701,8 +699,7 @@ namespace ClassLibraryAllPlatform
             listData.AddRange(PCLUtility.GetByteArrayBigEndian(entry_count));
             foreach (uint sampleNumber in listSampleNumber)
             {
-                int iSampleNumber = (int)sampleNumber;
-                listData.AddRange(PCLUtility.GetByteArrayBigEndian(iSampleNumber));
+                listData.AddRange(PCLUtility.GetByteArrayBigEndian(sampleNumber));
             }
 
         }

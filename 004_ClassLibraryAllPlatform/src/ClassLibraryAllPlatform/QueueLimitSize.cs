@@ -24,9 +24,7 @@ namespace ClassLibraryAllPlatform
             {
                 while (Count > Size)
                 {
-                    T outobj;
-
-                    TryDequeue(out outobj);
+                    TryDequeue(out _);
                 }
             }
         }

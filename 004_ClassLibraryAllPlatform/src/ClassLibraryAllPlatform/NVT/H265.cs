@@ -136,7 +136,7 @@ namespace ClassLibraryAllPlatform.NVT
                 // Only the four-byte start code is stripped, and only when more bytes follow it. A
                 // three-byte start code stays, so the header would be read from the start code
                 // bytes. The removal shortens the caller's list.
-                if (listNALData.Count > 4 && listNALData[0] == 0 && listNALData[1] == 0 & listNALData[2] == 0 && listNALData[3] == 1)
+                if (listNALData.Count > 4 && listNALData[0] == 0 && listNALData[1] == 0 && listNALData[2] == 0 && listNALData[3] == 1)
                 {
                     listNALData.RemoveRange(0, 4);
                 }
@@ -182,11 +182,10 @@ namespace ClassLibraryAllPlatform.NVT
                 UInt64 sps_video_parameter_set_id, sps_seq_parameter_set_id,
                 num_long_term_ref_pics_sps;
                 UInt32 strp_idx, j;
-                byte sps_ext_or_max_sub_layers_minus1, sub_layer_ordering_info_present_flag;
+                byte sub_layer_ordering_info_present_flag;
 
                 sps_video_parameter_set_id = _bs.u(4);
-                sps_ext_or_max_sub_layers_minus1 = (byte)_bs.u(3);
-                sps_max_sub_layers_minus1 = sps_ext_or_max_sub_layers_minus1;
+                sps_max_sub_layers_minus1 = (byte)_bs.u(3);
                 // One-bit flag that is not kept but must be consumed to stay aligned.
                 _bs.u(1);
                 // Profile information is always present in an SPS, so the flag is passed as true.
@@ -675,18 +674,18 @@ namespace ClassLibraryAllPlatform.NVT
             /// </summary>
             private void hrd_parameters(Boolean commonInfPresentFlag, UInt32 maxNumSubLayersMinus1)
             {
-                Boolean cpfp_flag=false;
+                Boolean sub_pic_hrd_params_present_flag = false;
                 if (commonInfPresentFlag)
                 {
                     nal_hrd_parameters_present_flag = _bs.u(1) != 0; //nal_hrd_parameters_present_flag 
                     vcl_hrd_parameters_present_flag = _bs.u(1) != 0; //vcl_hrd_parameters_present_flag 
                     if (nal_hrd_parameters_present_flag || vcl_hrd_parameters_present_flag)
                     {
-                       // cpfp_flag holds sub_pic_hrd_params_present_flag and adds fields here and
-                       // in each sub-layer block.
-                       cpfp_flag = _bs.u(1)!= 0; //sub_pic_hrd_params_present_flag 
+                       // sub_pic_hrd_params_present_flag adds fields here and in each sub-layer
+                       // block.
+                       sub_pic_hrd_params_present_flag = _bs.u(1) != 0;
 
-                        if (cpfp_flag)
+                        if (sub_pic_hrd_params_present_flag)
                         {
                             _bs.u(8);//tick_divisor_minus2 
                             _bs.u(5);//du_cpb_removal_delay_increment_length_minus1 
@@ -696,7 +695,7 @@ namespace ClassLibraryAllPlatform.NVT
 
                         _bs.u(4);//bit_rate_scale 
                         _bs.u(4);//cpb_size_scale 
-                        if (cpfp_flag)
+                        if (sub_pic_hrd_params_present_flag)
                         {
                             _bs.u(4);//cpb_size_du_scale 
                         }
@@ -748,12 +747,12 @@ namespace ClassLibraryAllPlatform.NVT
                     // are set.
                     if (nal_hrd_parameters_present_flag)
                     {
-                        sub_layer_hrd_parameters(i, (int)cpb_cnt_minus1[i], cpfp_flag);
+                        sub_layer_hrd_parameters(i, (int)cpb_cnt_minus1[i], sub_pic_hrd_params_present_flag);
                     }
 
                     if (vcl_hrd_parameters_present_flag)
                     {
-                        sub_layer_hrd_parameters(i, (int)cpb_cnt_minus1[i], cpfp_flag);
+                        sub_layer_hrd_parameters(i, (int)cpb_cnt_minus1[i], sub_pic_hrd_params_present_flag);
                     }
                 }
             }

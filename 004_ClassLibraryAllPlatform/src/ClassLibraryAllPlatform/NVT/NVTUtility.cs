@@ -32,7 +32,7 @@ namespace ClassLibraryAllPlatform.NVT
                         urlSource.Port = urlONVIFBase.Port;
                     }
 
-                    sUrlRet = (urlSource).Uri.AbsoluteUri;
+                    sUrlRet = urlSource.Uri.AbsoluteUri;
                 }
             }
             catch (Exception exAbsolute)
@@ -44,8 +44,7 @@ namespace ClassLibraryAllPlatform.NVT
                     Match m = Regex.Match(sURLSource, @":(?<port1>\d+?)(?<port2>:\d+?)/");
                     if (m.Success)
                     {
-                        String uri = sURLSource;
-                        sURLSource = uri.Replace(m.Groups["port2"].Value, "");
+                        sURLSource = sURLSource.Replace(m.Groups["port2"].Value, "");
                         sUrlRet = GetCorrectedONVIFHTTPUrl(sONVIFAddressBase, sURLSource);
                     }
                     else
