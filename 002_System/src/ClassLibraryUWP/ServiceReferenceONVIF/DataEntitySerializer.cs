@@ -20,50 +20,50 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static object ReadDataEntityFromXml(global::System.Runtime.Serialization.XmlReaderDelegator reader, global::System.Runtime.Serialization.XmlObjectSerializerReadContext context, global::System.Xml.XmlDictionaryString[] memberNames, global::System.Xml.XmlDictionaryString[] memberNamespaces)
         {
-            ClassLibraryUWP.ServiceReferenceONVIF.DataEntity objectId = new ClassLibraryUWP.ServiceReferenceONVIF.DataEntity();
+            ClassLibraryUWP.ServiceReferenceONVIF.DataEntity dataEntity = new ClassLibraryUWP.ServiceReferenceONVIF.DataEntity();
             // Adding the object to the context first lets a later reference in the same stream
             // point back to this instance.
-            context.AddNewObject(objectId);
+            context.AddNewObject(dataEntity);
             // The count of 1 matches the single member that this record can carry.
             context.IncrementItemCount(1);
-            int attributeCount = (int)-1;
-            while ((XmlObjectSerializerReadContext.MoveToNextElement(reader)))
+            int memberIndex = -1;
+            while (XmlObjectSerializerReadContext.MoveToNextElement(reader))
             {
-                // attributeCount passes the previous member's index, or -1 at the start; only
+                // memberIndex passes the previous member's index, or -1 at the start; only
                 // index 0 assigns a value here.
-                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, attributeCount, null))
+                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, memberIndex, null))
                 {
-                    case (int)0:
+                    case 0:
                         context.ReadAttributes(reader);
                         // There are three outcomes: null for a nil element keeps token null; an
                         // empty string marks an inline value, which is read and registered; a
                         // non-empty string is an id that GetExistingObject resolves to a string
                         // already read.
-                        string string1 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                        string objDerSer;
-                        if ((object)string1 == (object)null)
+                        string tokenObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                        string token;
+                        if (tokenObjectId == null)
                         {
-                            objDerSer = null;
+                            token = null;
                         }
-                        else if ((string1.Length == (int)0))
+                        else if (tokenObjectId.Length == 0)
                         {
-                            string1 = context.GetObjectId();
-                            objDerSer = reader.ReadElementContentAsString();
-                            context.AddNewObject(objDerSer);
+                            tokenObjectId = context.GetObjectId();
+                            token = reader.ReadElementContentAsString();
+                            context.AddNewObject(token);
                         }
                         else
                         {
                             // The member name and namespace literal passed here are those of this
                             // contract, not those of the ServiceReferenceONVIF namespace used by
                             // Type15.
-                            objDerSer = (string)context.GetExistingObject(string1, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ClassLibraryUWP.ServiceReferenceONVIF");
+                            token = (string)context.GetExistingObject(tokenObjectId, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ClassLibraryUWP.ServiceReferenceONVIF");
                         }
-                        objectId.token = objDerSer;
-                        attributeCount = (int)0;
+                        dataEntity.token = token;
+                        memberIndex = 0;
                         break;
                 }
             }
-            return objectId;
+            return dataEntity;
         }
 
     }
@@ -78,13 +78,13 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static void WriteDataEntityToXml(global::System.Runtime.Serialization.XmlWriterDelegator writer, object objectGraph, global::System.Runtime.Serialization.XmlObjectSerializerWriteContext context, global::System.Runtime.Serialization.ClassDataContract dataContract)
         {
-            ClassLibraryUWP.ServiceReferenceONVIF.DataEntity vx = ((ClassLibraryUWP.ServiceReferenceONVIF.DataEntity)objectGraph);
+            ClassLibraryUWP.ServiceReferenceONVIF.DataEntity dataEntity = ((ClassLibraryUWP.ServiceReferenceONVIF.DataEntity)objectGraph);
             global::System.Xml.XmlDictionaryString[] memberDictionaryStrings = dataContract.MemberNames;
             global::System.Xml.XmlDictionaryString ns = dataContract.Namespace;
             context.IncrementItemCount(1);
             // memberDictionaryStrings[0] must be the token member for the output to read back
             // through case 0 above.
-            context.WriteString(writer, vx.token, memberDictionaryStrings[0], ns);
+            context.WriteString(writer, dataEntity.token, memberDictionaryStrings[0], ns);
 
         }
 

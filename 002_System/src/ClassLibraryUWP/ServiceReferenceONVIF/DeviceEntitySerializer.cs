@@ -21,47 +21,47 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static object ReadDeviceEntityFromXml(global::System.Runtime.Serialization.XmlReaderDelegator reader, global::System.Runtime.Serialization.XmlObjectSerializerReadContext context, global::System.Xml.XmlDictionaryString[] memberNames, global::System.Xml.XmlDictionaryString[] memberNamespaces)
         {
-            ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity objectId = new ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity();
+            ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity deviceEntity = new ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity();
             // Registration comes before the member loop, so a reference to this object later in
             // the stream can be resolved.
-            context.AddNewObject(objectId);
+            context.AddNewObject(deviceEntity);
             context.IncrementItemCount(1);
             // Starts at -1 because no member has been read yet. After token is read it becomes 0
             // and is fed back into GetMemberIndex.
-            int attributeCount = (int)-1;
-            while ((XmlObjectSerializerReadContext.MoveToNextElement(reader)))
+            int memberIndex = -1;
+            while (XmlObjectSerializerReadContext.MoveToNextElement(reader))
             {
                 // Only index 0 assigns a value; any other index leaves the object unchanged.
-                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, attributeCount, null))
+                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, memberIndex, null))
                 {
-                    case (int)0:
+                    case 0:
                         context.ReadAttributes(reader);
                         // A nil element yields null. An empty string yields an inline value that
                         // is read and then registered. A non-empty string is a reference id that
                         // is resolved to an existing string under the token name and this
                         // namespace.
-                        string string1 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                        string objDerSer;
-                        if ((object)string1 == (object)null)
+                        string tokenObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                        string token;
+                        if (tokenObjectId == null)
                         {
-                            objDerSer = null;
+                            token = null;
                         }
-                        else if ((string1.Length == (int)0))
+                        else if (tokenObjectId.Length == 0)
                         {
-                            string1 = context.GetObjectId();
-                            objDerSer = reader.ReadElementContentAsString();
-                            context.AddNewObject(objDerSer);
+                            tokenObjectId = context.GetObjectId();
+                            token = reader.ReadElementContentAsString();
+                            context.AddNewObject(token);
                         }
                         else
                         {
-                            objDerSer = (string)context.GetExistingObject(string1, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ClassLibraryUWP.ServiceReferenceONVIF");
+                            token = (string)context.GetExistingObject(tokenObjectId, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ClassLibraryUWP.ServiceReferenceONVIF");
                         }
-                        objectId.token = objDerSer;
-                        attributeCount = (int)0;
+                        deviceEntity.token = token;
+                        memberIndex = 0;
                         break;
                 }
             }
-            return objectId;
+            return deviceEntity;
         }
 
     }
@@ -76,13 +76,13 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static void WriteDeviceEntityToXml(global::System.Runtime.Serialization.XmlWriterDelegator writer, object objectGraph, global::System.Runtime.Serialization.XmlObjectSerializerWriteContext context, global::System.Runtime.Serialization.ClassDataContract dataContract)
         {
-            ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity vx = ((ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity)objectGraph);
+            ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity deviceEntity = ((ClassLibraryUWP.ServiceReferenceONVIF.DeviceEntity)objectGraph);
             global::System.Xml.XmlDictionaryString[] memberDictionaryStrings = dataContract.MemberNames;
             global::System.Xml.XmlDictionaryString ns = dataContract.Namespace;
             context.IncrementItemCount(1);
             // The token is written under the contract's first member name and namespace, which is
             // the element that case 0 reads back.
-            context.WriteString(writer, vx.token, memberDictionaryStrings[0], ns);
+            context.WriteString(writer, deviceEntity.token, memberDictionaryStrings[0], ns);
 
         }
 

@@ -21,48 +21,48 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static object ReadDeviceEntityFromXml(global::System.Runtime.Serialization.XmlReaderDelegator reader, global::System.Runtime.Serialization.XmlObjectSerializerReadContext context, global::System.Xml.XmlDictionaryString[] memberNames, global::System.Xml.XmlDictionaryString[] memberNamespaces)
         {
-            global::ServiceReferenceONVIF.DeviceEntity objectId = new global::ServiceReferenceONVIF.DeviceEntity();
+            global::ServiceReferenceONVIF.DeviceEntity deviceEntity = new global::ServiceReferenceONVIF.DeviceEntity();
             // The instance is registered before its members are read, so references met inside the
             // stream can resolve to it.
-            context.AddNewObject(objectId);
+            context.AddNewObject(deviceEntity);
             context.IncrementItemCount(1);
             // The index of the last member read, -1 before any, is handed back to GetMemberIndex
             // on each pass.
-            int attributeCount = (int)-1;
-            while ((XmlObjectSerializerReadContext.MoveToNextElement(reader)))
+            int memberIndex = -1;
+            while (XmlObjectSerializerReadContext.MoveToNextElement(reader))
             {
                 // Only index 0 is acted on; for any other index the object is left unchanged and
                 // the loop moves to the next element.
-                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, attributeCount, null))
+                switch (context.GetMemberIndex(reader, memberNames, memberNamespaces, memberIndex, null))
                 {
-                    case (int)0:
+                    case 0:
                         context.ReadAttributes(reader);
                         // A null result means a nil element and leaves token null. An empty string
                         // means an inline value, which is read and registered for later reuse. Any
                         // other string is a reference id that is resolved to a string read
                         // earlier.
-                        string string1 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                        string objDerSer;
-                        if ((object)string1 == (object)null)
+                        string tokenObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                        string token;
+                        if (tokenObjectId == null)
                         {
-                            objDerSer = null;
+                            token = null;
                         }
-                        else if ((string1.Length == (int)0))
+                        else if (tokenObjectId.Length == 0)
                         {
-                            string1 = context.GetObjectId();
-                            objDerSer = reader.ReadElementContentAsString();
-                            context.AddNewObject(objDerSer);
+                            tokenObjectId = context.GetObjectId();
+                            token = reader.ReadElementContentAsString();
+                            context.AddNewObject(token);
                         }
                         else
                         {
-                            objDerSer = (string)context.GetExistingObject(string1, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ServiceReferenceONVIF");
+                            token = (string)context.GetExistingObject(tokenObjectId, typeof(string), "token", "http://schemas.datacontract.org/2004/07/ServiceReferenceONVIF");
                         }
-                        objectId.token = objDerSer;
-                        attributeCount = (int)0;
+                        deviceEntity.token = token;
+                        memberIndex = 0;
                         break;
                 }
             }
-            return objectId;
+            return deviceEntity;
         }
     }
 
@@ -76,13 +76,13 @@ namespace ClassLibraryUWP.ServiceReferenceONVIF
     {
         public static void WriteDeviceEntityToXml(global::System.Runtime.Serialization.XmlWriterDelegator writer, object objectGraph, global::System.Runtime.Serialization.XmlObjectSerializerWriteContext context, global::System.Runtime.Serialization.ClassDataContract dataContract)
         {
-            global::ServiceReferenceONVIF.DeviceEntity vx = ((global::ServiceReferenceONVIF.DeviceEntity)objectGraph);
+            global::ServiceReferenceONVIF.DeviceEntity deviceEntity = ((global::ServiceReferenceONVIF.DeviceEntity)objectGraph);
             global::System.Xml.XmlDictionaryString[] memberDictionaryStrings = dataContract.MemberNames;
             global::System.Xml.XmlDictionaryString ns = dataContract.Namespace;
             context.IncrementItemCount(1);
             // token goes through the context, which handles a null value, under the contract's
             // first member name and namespace.
-            context.WriteString(writer, vx.token, memberDictionaryStrings[0], ns);
+            context.WriteString(writer, deviceEntity.token, memberDictionaryStrings[0], ns);
 
         }
 

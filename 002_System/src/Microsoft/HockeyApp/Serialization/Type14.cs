@@ -27,46 +27,46 @@ namespace Microsoft.HockeyApp.Serialization
         {
             // The list is fetched from the context rather than created, so parsed items are
             // appended after anything it already holds.
-            global::System.Collections.Generic.List<uint> ptrArray = (global::System.Collections.Generic.List<uint>)context.GetCollectionMember();
-            int memberIndex = (int)0;
+            global::System.Collections.Generic.List<uint> unsignedInts = (global::System.Collections.Generic.List<uint>)context.GetCollectionMember();
+            int memberIndex = 0;
             // When the reader is not on an item element, as with an empty collection, nothing is
             // read and the list stays as it was.
-            if ((reader.IsStartElement(collectionItemName, collectionItemNamespace)))
+            if (reader.IsStartElement(collectionItemName, collectionItemNamespace))
             {
-                if ((object)ptrArray == null)
+                if (unsignedInts == null)
                 {
                     // A get-only member whose getter yields null gives the items nowhere to go, so
                     // reading stops with an exception.
                     global::System.Runtime.Serialization.XmlObjectSerializerReadContext.ThrowNullValueReturnedForGetOnlyCollectionException(typeof(global::System.Collections.Generic.List<uint>));
                 }
-                context.AddNewObject(ptrArray);
+                context.AddNewObject(unsignedInts);
                 // The bound is only a guard, since the closing tag ends the loop. Skipped foreign
                 // elements undo their increment, so only handled nodes count.
                 for (int i = 0; i < Int32.MaxValue; i++)
                 {
-                    if ((reader.IsStartElement(collectionItemName, collectionItemNamespace)))
+                    if (reader.IsStartElement(collectionItemName, collectionItemNamespace))
                     {
                         context.IncrementItemCount(1);
                         context.ReadAttributes(reader);
-                        uint objDerSer;
+                        uint item;
                         // ReadIfNullOrRef yields null for a nil element, an empty string for an
                         // inline value and a reference id otherwise. A uint accepts only the
                         // inline case.
-                        string string1 = context.ReadIfNullOrRef(reader, typeof(uint), DataContract.IsValueTypeFromHandle(typeof(uint).TypeHandle));
-                        if ((object)string1 == (object)null)
+                        string itemObjectId = context.ReadIfNullOrRef(reader, typeof(uint), DataContract.IsValueTypeFromHandle(typeof(uint).TypeHandle));
+                        if (itemObjectId == null)
                         {
                             throw new System.Runtime.Serialization.SerializationException("ValueType 'System.UInt32' cannot be null.");
                         }
-                        else if (string1.Length == (int)0)
+                        else if (itemObjectId.Length == 0)
                         {
-                            string1 = context.GetObjectId();
+                            itemObjectId = context.GetObjectId();
                             // A value type cannot carry an object id, so an item that declares one
                             // is rejected.
-                            if ((string1.Length != (int)0))
+                            if (itemObjectId.Length != 0)
                             {
                                 throw new System.Runtime.Serialization.SerializationException("ValueType 'System.UInt32' cannot have id.");
                             }
-                            objDerSer = reader.ReadElementContentAsUnsignedInt();
+                            item = reader.ReadElementContentAsUnsignedInt();
                         }
                         else
                         {
@@ -74,13 +74,13 @@ namespace Microsoft.HockeyApp.Serialization
                         }
                         // For <item>3</item><item>7</item> followed by the closing tag, 3 and then
                         // 7 are appended, and the loop breaks at the end element.
-                        ptrArray.Add(objDerSer);
+                        unsignedInts.Add(item);
                     }
-                    else if ((reader.NodeType == global::System.Xml.XmlNodeType.EndElement))
+                    else if (reader.NodeType == global::System.Xml.XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if ((reader.IsStartElement()))
+                    else if (reader.IsStartElement())
                     {
                         context.SkipUnknownElement(reader);
                         i--;

@@ -21,32 +21,32 @@ namespace System.Runtime.Serialization
         {
 
 
-            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> objectId = new System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>();
+            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> appVersions = new System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>();
             // The list is registered before its items are read, so references inside the items can
             // resolve back to it.
-            context.AddNewObject(objectId);
-            string incId = context.GetObjectId();
+            context.AddNewObject(appVersions);
+            string objectId = context.GetObjectId();
             // The bound is only a guard, since the closing tag ends the loop. Skipped elements
             // undo their increment so they do not count.
             for (int i = 0; i < Int32.MaxValue; i++)
             {
                 // For an array of two versions, this branch runs twice, once per item, and the
                 // following end element breaks the loop, leaving a list of two entries.
-                if ((reader.IsStartElement(itemName, collectionItemName)))
+                if (reader.IsStartElement(itemName, collectionItemName))
                 {
                     context.IncrementItemCount(1);
 
-                    Microsoft.HockeyApp.Model.AppVersion objDerSer;
+                    Microsoft.HockeyApp.Model.AppVersion appVersion;
                     // Each item is deserialized by the context with AppVersion as the declared
                     // type and "item" as the member name.
-                    objDerSer = (Microsoft.HockeyApp.Model.AppVersion)context.InternalDeserialize(reader, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle, "item", string.Empty);
-                    objectId.Add(objDerSer);
+                    appVersion = (Microsoft.HockeyApp.Model.AppVersion)context.InternalDeserialize(reader, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle, "item", string.Empty);
+                    appVersions.Add(appVersion);
                 }
-                else if ((reader.NodeType == global::System.Xml.XmlNodeType.EndElement))
+                else if (reader.NodeType == global::System.Xml.XmlNodeType.EndElement)
                 {
                     break;
                 }
-                else if ((reader.IsStartElement()))
+                else if (reader.IsStartElement())
                 {
                     context.SkipUnknownElement(reader);
                     i--;
@@ -60,7 +60,7 @@ namespace System.Runtime.Serialization
                 }
             }
             // An array with no items returns an empty list rather than null.
-            return objectId;
+            return appVersions;
 
         }
 
@@ -76,19 +76,19 @@ namespace System.Runtime.Serialization
     {
         public static void WriteArrayOfAppVersionToJson(XmlWriterDelegator writer, object obj, XmlObjectSerializerWriteContextComplexJson context, global::System.Runtime.Serialization.CollectionDataContract collectionContract)
         {
-            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> vx = ((System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>)obj);
+            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> appVersions = ((System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>)obj);
             global::System.Xml.XmlDictionaryString itemName = context.CollectionItemName;
             // The item count is increased by the list's size before any item is written.
-            context.IncrementCollectionCountGeneric<Microsoft.HockeyApp.Model.AppVersion>(writer, ((System.Collections.Generic.ICollection<Microsoft.HockeyApp.Model.AppVersion>)vx));
+            context.IncrementCollectionCountGeneric<Microsoft.HockeyApp.Model.AppVersion>(writer, appVersions);
             // The type="array" attribute is how the JSON writer is told to emit this element as a
             // JSON array.
             writer.WriteAttributeString(null, "type", string.Empty, "array");
-            foreach (Microsoft.HockeyApp.Model.AppVersion vxe1 in vx)
+            foreach (Microsoft.HockeyApp.Model.AppVersion appVersion in appVersions)
             {
                 // Every entry, including a null one, gets its own item element, so the array
                 // length equals the list's Count.
                 writer.WriteStartElement(itemName, null);
-                if ((object)vxe1 == null)
+                if (appVersion == null)
                 {
                     context.WriteNull(writer, typeof(Microsoft.HockeyApp.Model.AppVersion), true);
                 }
@@ -96,7 +96,7 @@ namespace System.Runtime.Serialization
                 {
                     // The context receives whether the runtime type is exactly AppVersion, along
                     // with the declared type handle.
-                    context.InternalSerializeReference(writer, vxe1, vxe1.GetType().TypeHandle.Equals(typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle), false, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle);
+                    context.InternalSerializeReference(writer, appVersion, appVersion.GetType().TypeHandle.Equals(typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle), false, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle);
                 }
                 writer.WriteEndElement();
             }

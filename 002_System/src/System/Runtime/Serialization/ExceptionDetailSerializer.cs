@@ -29,182 +29,182 @@ namespace System.Runtime.Serialization
         {
             // The object is created uninitialized, so no constructor runs and every member the
             // JSON omits keeps its zero default, null for these reference members.
-            System.ServiceModel.ExceptionDetail objectId = (System.ServiceModel.ExceptionDetail)global::System.Runtime.Serialization.XmlFormatReaderGenerator.UnsafeGetUninitializedObject(typeof(System.ServiceModel.ExceptionDetail));
-            context.AddNewObject(objectId);
+            System.ServiceModel.ExceptionDetail exceptionDetail = (System.ServiceModel.ExceptionDetail)global::System.Runtime.Serialization.XmlFormatReaderGenerator.UnsafeGetUninitializedObject(typeof(System.ServiceModel.ExceptionDetail));
+            context.AddNewObject(exceptionDetail);
             // Five is the number of members this contract carries.
             context.IncrementItemCount(5);
 
             // One bit per member marks it as not yet seen: 1 HelpLink, 2 InnerException, 4
             // Message, 8 StackTrace, 16 Type. Together they start at 31.
-            byte memberFlags = (byte)0;
-            memberFlags = (byte)(memberFlags | 1);
-            memberFlags = (byte)(memberFlags | 2);
-            memberFlags = (byte)(memberFlags | 4);
-            memberFlags = (byte)(memberFlags | 8);
-            memberFlags = (byte)(memberFlags | 16);
+            byte memberFlags = 0;
+            memberFlags |= 1;
+            memberFlags |= 2;
+            memberFlags |= 4;
+            memberFlags |= 8;
+            memberFlags |= 16;
             // Holds the index of the current member. It is passed to GetJsonMemberIndex as the
             // previous position and to the duplicate check to name the offending member.
-            int attributeCount = (int)-1;
-            while ((XmlObjectSerializerReadContext.MoveToNextElement(reader)))
+            int memberIndex = -1;
+            while (XmlObjectSerializerReadContext.MoveToNextElement(reader))
             {
                 // JSON members carry no namespace, so only the names are matched.
-                switch (context.GetJsonMemberIndex(reader, memberNames, attributeCount, null))
+                switch (context.GetJsonMemberIndex(reader, memberNames, memberIndex, null))
                 {
-                    case (int)0:
-                        attributeCount = (int)0;
+                    case 0:
+                        memberIndex = 0;
                         // A set bit means HelpLink has not been read yet. A second HelpLink finds
                         // the bit cleared and takes the duplicate branch.
-                        if (((memberFlags & (byte)(1)) == (byte)(1)))
+                        if ((memberFlags & 1) == 1)
                         {
                             context.ReadAttributes(reader);
                             // A null result leaves HelpLink null. An empty string means an inline
                             // value, which is read and registered. Anything else is a reference id
                             // resolved by GetExistingObject.
-                            string string1 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                            string objDerSer;
-                            if ((object)string1 == (object)null)
+                            string helpLinkObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                            string helpLink;
+                            if (helpLinkObjectId == null)
                             {
-                                objDerSer = null;
+                                helpLink = null;
                             }
-                            else if ((string1.Length == (int)0))
+                            else if (helpLinkObjectId.Length == 0)
                             {
-                                string1 = context.GetObjectId();
-                                objDerSer = reader.ReadElementContentAsString();
-                                context.AddNewObject(objDerSer);
+                                helpLinkObjectId = context.GetObjectId();
+                                helpLink = reader.ReadElementContentAsString();
+                                context.AddNewObject(helpLink);
                             }
                             else
                             {
-                                objDerSer = (string)context.GetExistingObject(string1, typeof(string), "HelpLink", string.Empty);
+                                helpLink = (string)context.GetExistingObject(helpLinkObjectId, typeof(string), "HelpLink", string.Empty);
                             }
-                            objectId.HelpLink = objDerSer;
+                            exceptionDetail.HelpLink = helpLink;
                             // Clearing bit 1 takes the flags from 31 to 30 after HelpLink.
-                            memberFlags = (byte)(memberFlags & ~(byte)(1));
+                            memberFlags = (byte)(memberFlags & ~1);
                             break;
                         }
                         else
                         {
-                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(objectId, memberNames, attributeCount);
+                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(exceptionDetail, memberNames, memberIndex);
                             break;
                         }
-                    case (int)1:
-                        attributeCount = (int)1;
-                        if (((memberFlags & (byte)(2)) == (byte)(2)))
+                    case 1:
+                        memberIndex = 1;
+                        if ((memberFlags & 2) == 2)
                         {
                             // The nested detail is read through the context with the declared
                             // ExceptionDetail type. The context handles null and nested values
                             // instead of this method parsing them itself.
-                            objectId.InnerException = (System.ServiceModel.ExceptionDetail)context.InternalDeserialize(reader, -3, typeof(System.ServiceModel.ExceptionDetail).TypeHandle, "InnerException", string.Empty);
-                            memberFlags = (byte)(memberFlags & ~(byte)(2));
+                            exceptionDetail.InnerException = (System.ServiceModel.ExceptionDetail)context.InternalDeserialize(reader, -3, typeof(System.ServiceModel.ExceptionDetail).TypeHandle, "InnerException", string.Empty);
+                            memberFlags = (byte)(memberFlags & ~2);
                             break;
                         }
                         else
                         {
-                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(objectId, memberNames, attributeCount);
+                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(exceptionDetail, memberNames, memberIndex);
                             break;
                         }
-                    case (int)2:
-                        attributeCount = (int)2;
+                    case 2:
+                        memberIndex = 2;
                         // Message uses bit 4. With {"HelpLink":..,"Message":..} the flags fall 31
                         // → 30 → 26, and a second "Message" finds bit 4 clear and throws.
-                        if (((memberFlags & (byte)(4)) == (byte)(4)))
+                        if ((memberFlags & 4) == 4)
                         {
                             context.ReadAttributes(reader);
-                            string string2 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                            string objDerSer2;
-                            if ((object)string2 == (object)null)
+                            string messageObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                            string message;
+                            if (messageObjectId == null)
                             {
-                                objDerSer2 = null;
+                                message = null;
                             }
-                            else if ((string2.Length == (int)0))
+                            else if (messageObjectId.Length == 0)
                             {
-                                string2 = context.GetObjectId();
-                                objDerSer2 = reader.ReadElementContentAsString();
-                                context.AddNewObject(objDerSer2);
+                                messageObjectId = context.GetObjectId();
+                                message = reader.ReadElementContentAsString();
+                                context.AddNewObject(message);
                             }
                             else
                             {
-                                objDerSer2 = (string)context.GetExistingObject(string2, typeof(string), "Message", string.Empty);
+                                message = (string)context.GetExistingObject(messageObjectId, typeof(string), "Message", string.Empty);
                             }
-                            objectId.Message = objDerSer2;
-                            memberFlags = (byte)(memberFlags & ~(byte)(4));
+                            exceptionDetail.Message = message;
+                            memberFlags = (byte)(memberFlags & ~4);
                             break;
                         }
                         else
                         {
-                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(objectId, memberNames, attributeCount);
+                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(exceptionDetail, memberNames, memberIndex);
                             break;
                         }
-                    case (int)3:
-                        attributeCount = (int)3;
+                    case 3:
+                        memberIndex = 3;
                         // StackTrace uses bit 8 and the same string rules as the members above.
-                        if (((memberFlags & (byte)(8)) == (byte)(8)))
+                        if ((memberFlags & 8) == 8)
                         {
                             context.ReadAttributes(reader);
-                            string string3 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                            string objDerSer3;
-                            if ((object)string3 == (object)null)
+                            string stackTraceObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                            string stackTrace;
+                            if (stackTraceObjectId == null)
                             {
-                                objDerSer3 = null;
+                                stackTrace = null;
                             }
-                            else if ((string3.Length == (int)0))
+                            else if (stackTraceObjectId.Length == 0)
                             {
-                                string3 = context.GetObjectId();
-                                objDerSer3 = reader.ReadElementContentAsString();
-                                context.AddNewObject(objDerSer3);
+                                stackTraceObjectId = context.GetObjectId();
+                                stackTrace = reader.ReadElementContentAsString();
+                                context.AddNewObject(stackTrace);
                             }
                             else
                             {
-                                objDerSer3 = (string)context.GetExistingObject(string3, typeof(string), "StackTrace", string.Empty);
+                                stackTrace = (string)context.GetExistingObject(stackTraceObjectId, typeof(string), "StackTrace", string.Empty);
                             }
-                            objectId.StackTrace = objDerSer3;
-                            memberFlags = (byte)(memberFlags & ~(byte)(8));
+                            exceptionDetail.StackTrace = stackTrace;
+                            memberFlags = (byte)(memberFlags & ~8);
                             break;
                         }
                         else
                         {
-                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(objectId, memberNames, attributeCount);
+                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(exceptionDetail, memberNames, memberIndex);
                             break;
                         }
-                    case (int)4:
-                        attributeCount = (int)4;
+                    case 4:
+                        memberIndex = 4;
                         // Type uses bit 16, the last bit of the five.
-                        if (((memberFlags & (byte)(16)) == (byte)(16)))
+                        if ((memberFlags & 16) == 16)
                         {
                             context.ReadAttributes(reader);
-                            string string4 = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
-                            string objDerSer4;
-                            if ((object)string4 == (object)null)
+                            string typeObjectId = context.ReadIfNullOrRef(reader, typeof(string), DataContract.IsValueTypeFromHandle(typeof(string).TypeHandle));
+                            string type;
+                            if (typeObjectId == null)
                             {
-                                objDerSer4 = null;
+                                type = null;
                             }
-                            else if ((string4.Length == (int)0))
+                            else if (typeObjectId.Length == 0)
                             {
-                                string4 = context.GetObjectId();
-                                objDerSer4 = reader.ReadElementContentAsString();
-                                context.AddNewObject(objDerSer4);
+                                typeObjectId = context.GetObjectId();
+                                type = reader.ReadElementContentAsString();
+                                context.AddNewObject(type);
                             }
                             else
                             {
-                                objDerSer4 = (string)context.GetExistingObject(string4, typeof(string), "Type", string.Empty);
+                                type = (string)context.GetExistingObject(typeObjectId, typeof(string), "Type", string.Empty);
                             }
-                            objectId.Type = objDerSer4;
-                            memberFlags = (byte)(memberFlags & ~(byte)(16));
+                            exceptionDetail.Type = type;
+                            memberFlags = (byte)(memberFlags & ~16);
                             break;
                         }
                         else
                         {
-                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(objectId, memberNames, attributeCount);
+                            XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(exceptionDetail, memberNames, memberIndex);
                             break;
                         }
                 }
             }
             // The required mask is 0, so this expression is 0 whatever flags remain. No member is
             // required, and any member that is missing keeps its default.
-            if (((byte)(memberFlags & (byte)(0)) != (byte)0))
+            if ((memberFlags & 0) != 0)
             {
-                XmlObjectSerializerReadContextComplexJson.ThrowMissingRequiredMembers(objectId, memberNames, new byte[] { memberFlags }, new byte[] { (byte)0 });
+                XmlObjectSerializerReadContextComplexJson.ThrowMissingRequiredMembers(exceptionDetail, memberNames, new byte[] { memberFlags }, new byte[] { 0 });
             }
-            return objectId;
+            return exceptionDetail;
         }
 
     }
@@ -219,17 +219,17 @@ namespace System.Runtime.Serialization
     {
         public static void WriteExceptionDetailToJson(XmlWriterDelegator writer, object objectGraph, XmlObjectSerializerWriteContextComplexJson context, ClassDataContract dataContract, XmlDictionaryString[] memberNames)
         {
-            System.ServiceModel.ExceptionDetail vx = ((System.ServiceModel.ExceptionDetail)objectGraph);
+            System.ServiceModel.ExceptionDetail exceptionDetail = ((System.ServiceModel.ExceptionDetail)objectGraph);
             // The count of 5 matches the five members written below.
             context.IncrementItemCount(5);
             // Strings are written through the context with a null namespace, because JSON members
             // have none.
-            context.WriteString(writer, vx.HelpLink, memberNames[0], null);
+            context.WriteString(writer, exceptionDetail.HelpLink, memberNames[0], null);
             // InnerException is wrapped in its own member element, so both branches below write
             // inside it.
             writer.WriteStartElement(memberNames[1], null);
-            System.ServiceModel.ExceptionDetail innerException = vx.InnerException;
-            if ((object)innerException == null)
+            System.ServiceModel.ExceptionDetail innerException = exceptionDetail.InnerException;
+            if (innerException == null)
             {
                 // A missing inner exception is written as a null marker rather than leaving the
                 // member out.
@@ -244,9 +244,9 @@ namespace System.Runtime.Serialization
             writer.WriteEndElement();
             // Message, StackTrace and Type follow in index order, so the output lists members as 0
             // through 4.
-            context.WriteString(writer, vx.Message, memberNames[2], null);
-            context.WriteString(writer, vx.StackTrace, memberNames[3], null);
-            context.WriteString(writer, vx.Type, memberNames[4], null);
+            context.WriteString(writer, exceptionDetail.Message, memberNames[2], null);
+            context.WriteString(writer, exceptionDetail.StackTrace, memberNames[3], null);
+            context.WriteString(writer, exceptionDetail.Type, memberNames[4], null);
         }
 
     }

@@ -24,16 +24,16 @@ namespace System.Runtime.Serialization
     {
         public static void ReadArrayOfAppVersionFromJsonIsGetOnly(XmlReaderDelegator reader, XmlObjectSerializerReadContextComplexJson context, XmlDictionaryString collectionItemName, XmlDictionaryString itemName, CollectionDataContract collectionContract)
         {
-            int memberIndex = (int)0;
+            int memberIndex = 0;
 
             // The list is taken from the owning object through the context, so items are appended
             // to its current contents.
-            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> ptrArray = (System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>)context.GetCollectionMember();
+            System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion> appVersions = (System.Collections.Generic.List<Microsoft.HockeyApp.Model.AppVersion>)context.GetCollectionMember();
             // If the reader is not on an item element, as with an empty array, the method returns
             // without reading anything or checking the end.
-            if ((reader.IsStartElement(itemName, collectionItemName)))
+            if (reader.IsStartElement(itemName, collectionItemName))
             {
-                if ((object)ptrArray == null)
+                if (appVersions == null)
                 {
                     // A getter that returned null leaves nowhere to store the items, so this
                     // throws.
@@ -41,21 +41,21 @@ namespace System.Runtime.Serialization
                 }
                 for (int i = 0; i < Int32.MaxValue; i++)
                 {
-                    if ((reader.IsStartElement(itemName, collectionItemName)))
+                    if (reader.IsStartElement(itemName, collectionItemName))
                     {
                         context.IncrementItemCount(1);
 
-                        Microsoft.HockeyApp.Model.AppVersion objDerSer;
+                        Microsoft.HockeyApp.Model.AppVersion appVersion;
                         // Each item is read through the context as an AppVersion under the name
                         // "item".
-                        objDerSer = (Microsoft.HockeyApp.Model.AppVersion)context.InternalDeserialize(reader, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle, "item", string.Empty);
-                        ptrArray.Add(objDerSer);
+                        appVersion = (Microsoft.HockeyApp.Model.AppVersion)context.InternalDeserialize(reader, -3, typeof(Microsoft.HockeyApp.Model.AppVersion).TypeHandle, "item", string.Empty);
+                        appVersions.Add(appVersion);
                     }
-                    else if ((reader.NodeType == global::System.Xml.XmlNodeType.EndElement))
+                    else if (reader.NodeType == global::System.Xml.XmlNodeType.EndElement)
                     {
                         break;
                     }
-                    else if ((reader.IsStartElement()))
+                    else if (reader.IsStartElement())
                     {
                         context.SkipUnknownElement(reader);
                         // The decrement keeps skipped elements from counting toward the loop
