@@ -24,37 +24,37 @@ namespace System.Runtime.CompilerServices {
 	[__BlockReflection]
 	public static class Type46 {
 		public static void WriteFeedbackResponseSingleToJson(System.Runtime.Serialization.XmlWriterDelegator xmlWriter, object obj, System.Runtime.Serialization.Json.XmlObjectSerializerWriteContextComplexJson context, System.Runtime.Serialization.ClassDataContract dataContract, System.Xml.XmlDictionaryString[] memberNames) {
-			var local_0 = (global::Microsoft.HockeyApp.Model.FeedbackResponseSingle)(obj);
-			((System.Runtime.Serialization.XmlObjectSerializerContext)context).IncrementItemCount(3);
+			var feedbackResponse = (global::Microsoft.HockeyApp.Model.FeedbackResponseSingle)(obj);
+			context.IncrementItemCount(3);
 			// The feedback element is opened here and closed in the finally block, so it is closed
 			// even when writing the nested thread throws. A null thread is written as a JSON null
 			// inside it.
 			xmlWriter.WriteStartElement(memberNames[0], null);
 			try {
-				var local_1 = (global::Microsoft.HockeyApp.Model.FeedbackThread)(local_0.Feedback);
-				if ((local_1 == null)) {
+				var feedback = feedbackResponse.Feedback;
+				if (feedback == null) {
 					context.WriteNull(xmlWriter, typeof(global::Microsoft.HockeyApp.Model.FeedbackThread), true);
 				}
 				else {
 					// The flag passed is true only when the runtime type is exactly FeedbackThread
 					// and not a subclass.
-					context.InternalSerializeReference(xmlWriter, (object)(local_1), (((object)(local_1)).GetType().TypeHandle.Equals((typeof(global::Microsoft.HockeyApp.Model.FeedbackThread).TypeHandle))), false, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackThread).TypeHandle);
+					context.InternalSerializeReference(xmlWriter, feedback, feedback.GetType().TypeHandle.Equals(typeof(global::Microsoft.HockeyApp.Model.FeedbackThread).TypeHandle), false, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackThread).TypeHandle);
 				}
 			}
 			finally {
 				xmlWriter.WriteEndElement();
 			}
 			try {
-				var local_2 = (string)(local_0.Status);
+				var status = feedbackResponse.Status;
 				// Status and FeedbackToken go out as plain string members named by memberNames[1]
 				// and memberNames[2].
-				context.WriteString(xmlWriter, (string)(local_2), memberNames[1], null);
+				context.WriteString(xmlWriter, status, memberNames[1], null);
 			}
 			finally {
 			}
 			try {
-				var local_3 = (string)(local_0.FeedbackToken);
-				context.WriteString(xmlWriter, (string)(local_3), memberNames[2], null);
+				var token = feedbackResponse.FeedbackToken;
+				context.WriteString(xmlWriter, token, memberNames[2], null);
 			}
 			finally {
 			}

@@ -34,218 +34,217 @@ namespace System.Runtime.CompilerServices {
 		/// Status.
 		/// </summary>
 		public static object ReadFeedbackThreadFromJson(System.Runtime.Serialization.XmlReaderDelegator xmlReader, System.Runtime.Serialization.Json.XmlObjectSerializerReadContextComplexJson context, System.Xml.XmlDictionaryString emptyDictionaryString, System.Xml.XmlDictionaryString[] memberNames) {
-			var local_0 = (global::Microsoft.HockeyApp.Model.FeedbackThread)(System.Runtime.Serialization.XmlFormatReaderGenerator.UnsafeGetUninitializedObject(typeof(global::Microsoft.HockeyApp.Model.FeedbackThread)));
+			var feedbackThread = (global::Microsoft.HockeyApp.Model.FeedbackThread)(System.Runtime.Serialization.XmlFormatReaderGenerator.UnsafeGetUninitializedObject(typeof(global::Microsoft.HockeyApp.Model.FeedbackThread)));
 			// As in Type45, the object is registered with the context before its members are read.
-			context.AddNewObject(local_0);
-			((System.Runtime.Serialization.XmlObjectSerializerContext)context).IncrementItemCount(7);
+			context.AddNewObject(feedbackThread);
+			context.IncrementItemCount(7);
 			// Unread-member mask. All seven bits are set below, so it starts at 0x7F.
-			var local_2 = (byte)(0x0);
+			byte expectedBits = 0;
 			try {
-				local_2 |= (byte)(0x1);
-				local_2 |= (byte)(0x2);
-				local_2 |= (byte)(0x4);
-				local_2 |= (byte)(0x8);
-				local_2 |= (byte)(0x10);
-				local_2 |= (byte)(0x20);
-				local_2 |= (byte)(0x40);
+				expectedBits |= 0x1;
+				expectedBits |= 0x2;
+				expectedBits |= 0x4;
+				expectedBits |= 0x8;
+				expectedBits |= 0x10;
+				expectedBits |= 0x20;
+				expectedBits |= 0x40;
 				// Last matched member index, -1 until the first match. It is given to
 				// GetJsonMemberIndex and reused as the index in a duplicate error.
-				int local_1 = (int)(-0x1);
+				int memberIndex = -1;
 				while (XmlObjectSerializerReadContext.MoveToNextElement(xmlReader)) {
-					var local_3 = context.GetJsonMemberIndex(xmlReader, memberNames, local_1, null);
-					switch (local_3) {
+					switch (context.GetJsonMemberIndex(xmlReader, memberNames, memberIndex, null)) {
 					case 0:
 						try {
-							local_1 = 0;
-							if (!(((local_2 & 1) == 1))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 0;
+							if ((expectedBits & 1) != 1) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
 							// A null result leaves CreatedAt null. An empty result means the text
 							// follows inline and is registered after reading. Any other value is
 							// an id for a string read earlier.
-							string local_6 = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
-							string local_5;
-							if (local_6 == null) {
-								local_5 = null;
+							string createdAtObjectId = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
+							string createdAt;
+							if (createdAtObjectId == null) {
+								createdAt = null;
 							}
 							else {
-								if (local_6.Length == 0) {
-									local_6 = context.GetObjectId();
-									local_5 = xmlReader.ReadElementContentAsString();
-									context.AddNewObject(local_5);
+								if (createdAtObjectId.Length == 0) {
+									createdAtObjectId = context.GetObjectId();
+									createdAt = xmlReader.ReadElementContentAsString();
+									context.AddNewObject(createdAt);
 								}
 								else {
-									local_5 = (string)(context.GetExistingObject(local_6, typeof(string), "created_at", ""));
+									createdAt = (string)context.GetExistingObject(createdAtObjectId, typeof(string), "created_at", "");
 								}
 							}
 							// CreatedAt is kept as a string; no date parsing takes place here.
-							local_0.CreatedAt = (string)local_5;
-							local_2 = (byte)(local_2 & ~(1));
+							feedbackThread.CreatedAt = createdAt;
+							expectedBits = (byte)(expectedBits & ~1);
 						}
 						finally {
 						}
 						break;
 					case 1:
 						try {
-							local_1 = 1;
-							if (!(((local_2 & 2) == 2))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 1;
+							if ((expectedBits & 2) != 2) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
-							string local_8 = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
-							string local_7;
-							if (local_8 == null) {
-								local_7 = null;
+							string emailObjectId = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
+							string email;
+							if (emailObjectId == null) {
+								email = null;
 							}
 							else {
-								if (local_8.Length == 0) {
-									local_8 = context.GetObjectId();
-									local_7 = xmlReader.ReadElementContentAsString();
-									context.AddNewObject(local_7);
+								if (emailObjectId.Length == 0) {
+									emailObjectId = context.GetObjectId();
+									email = xmlReader.ReadElementContentAsString();
+									context.AddNewObject(email);
 								}
 								else {
-									local_7 = (string)(context.GetExistingObject(local_8, typeof(string), "email", ""));
+									email = (string)context.GetExistingObject(emailObjectId, typeof(string), "email", "");
 								}
 							}
 							// EMail is filled from index 1 through the same null, inline or
 							// reference branches as created_at.
-							local_0.EMail = (string)local_7;
-							local_2 = (byte)(local_2 & ~(2));
+							feedbackThread.EMail = email;
+							expectedBits = (byte)(expectedBits & ~2);
 						}
 						finally {
 						}
 						break;
 					case 2:
 						try {
-							local_1 = 2;
-							if (!(((local_2 & 4) == 4))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 2;
+							if ((expectedBits & 4) != 4) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
 							// Id is an int, so the only accepted form is an inline number. A JSON
 							// null, an object id or a reference to another object each throws a
 							// SerializationException.
-							string local_10 = context.ReadIfNullOrRef(xmlReader, typeof(int), true);
-							int local_9;
-							if (local_10 == null) {
+							string idObjectId = context.ReadIfNullOrRef(xmlReader, typeof(int), true);
+							int id;
+							if (idObjectId == null) {
 								throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot be null.");
 							}
 							else {
-								if (local_10.Length == 0) {
-									local_10 = context.GetObjectId();
+								if (idObjectId.Length == 0) {
+									idObjectId = context.GetObjectId();
 									// A non-empty id from GetObjectId means the element carried an
 									// id, which a value type cannot have.
-									if (local_10.Length != 0) {
+									if (idObjectId.Length != 0) {
 										throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot have id.");
 									}
 									else {
 										// Only on this path is the element text parsed as an Int32
 										// and stored.
-										local_9 = xmlReader.ReadElementContentAsInt();
+										id = xmlReader.ReadElementContentAsInt();
 									}
 								}
 								else {
 									throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot have ref to another object.");
 								}
 							}
-							local_0.Id = (int)local_9;
-							local_2 = (byte)(local_2 & ~(4));
+							feedbackThread.Id = id;
+							expectedBits = (byte)(expectedBits & ~4);
 						}
 						finally {
 						}
 						break;
 					case 3:
 						try {
-							local_1 = 3;
+							memberIndex = 3;
 							// Example: if messages was read first, the mask went from 0x7F to
 							// 0x77, so a second messages entry finds bit 8 clear and throws.
-							if (!(((local_2 & 8) == 8))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							if ((expectedBits & 8) != 8) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							// The whole list is read by the context's InternalDeserialize and
 							// stored in the messages field exactly as returned.
-							global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage> local_11 = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)context.InternalDeserialize(xmlReader, -3, typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle, "messages", ""); 
-							local_0.messages = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)local_11;
-							local_2 = (byte)(local_2 & ~(8));
+							global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage> messages = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)context.InternalDeserialize(xmlReader, -3, typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle, "messages", ""); 
+							feedbackThread.messages = messages;
+							expectedBits = (byte)(expectedBits & ~8);
 						}
 						finally {
 						}
 						break;
 					case 4:
 						try {
-							local_1 = 4;
-							if (!(((local_2 & 16) == 16))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 4;
+							if ((expectedBits & 16) != 16) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
-							string local_13 = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
-							string local_12;
-							if (local_13 == null) {
-								local_12 = null;
+							string nameObjectId = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
+							string name;
+							if (nameObjectId == null) {
+								name = null;
 							}
 							else {
-								if (local_13.Length == 0) {
-									local_13 = context.GetObjectId();
-									local_12 = xmlReader.ReadElementContentAsString();
-									context.AddNewObject(local_12);
+								if (nameObjectId.Length == 0) {
+									nameObjectId = context.GetObjectId();
+									name = xmlReader.ReadElementContentAsString();
+									context.AddNewObject(name);
 								}
 								else {
-									local_12 = (string)(context.GetExistingObject(local_13, typeof(string), "name", ""));
+									name = (string)context.GetExistingObject(nameObjectId, typeof(string), "name", "");
 								}
 							}
-							local_0.Name = (string)local_12;
-							local_2 = (byte)(local_2 & ~(16));
+							feedbackThread.Name = name;
+							expectedBits = (byte)(expectedBits & ~16);
 						}
 						finally {
 						}
 						break;
 					case 5:
 						try {
-							local_1 = 5;
-							if (!(((local_2 & 32) == 32))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 5;
+							if ((expectedBits & 32) != 32) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
 							// Status here is an int, unlike the string status of
 							// FeedbackResponseSingle, and it gets the same strict checks as Id.
-							string local_15 = context.ReadIfNullOrRef(xmlReader, typeof(int), true);
-							int local_14;
-							if (local_15 == null) {
+							string statusObjectId = context.ReadIfNullOrRef(xmlReader, typeof(int), true);
+							int status;
+							if (statusObjectId == null) {
 								throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot be null.");
 							}
 							else {
-								if (local_15.Length == 0) {
-									local_15 = context.GetObjectId();
-									if (local_15.Length != 0) {
+								if (statusObjectId.Length == 0) {
+									statusObjectId = context.GetObjectId();
+									if (statusObjectId.Length != 0) {
 										throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot have id.");
 									}
 									else {
-										local_14 = xmlReader.ReadElementContentAsInt();
+										status = xmlReader.ReadElementContentAsInt();
 									}
 								}
 								else {
 									throw new System.Runtime.Serialization.SerializationException("ValueType \'System.Int32\' cannot have ref to another object.");
 								}
 							}
-							local_0.Status = (int)local_14;
-							local_2 = (byte)(local_2 & ~(32));
+							feedbackThread.Status = status;
+							expectedBits = (byte)(expectedBits & ~32);
 						}
 						finally {
 						}
 						break;
 					case 6:
 						try {
-							local_1 = 6;
-							if (!(((local_2 & 64) == 64))) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(local_0, memberNames, local_1); }
+							memberIndex = 6;
+							if ((expectedBits & 64) != 64) { XmlObjectSerializerReadContextComplexJson.ThrowDuplicateMemberException(feedbackThread, memberNames, memberIndex); }
 							context.ReadAttributes(xmlReader);
-							string local_17 = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
-							string local_16;
-							if (local_17 == null) {
-								local_16 = null;
+							string tokenObjectId = context.ReadIfNullOrRef(xmlReader, typeof(string), true);
+							string token;
+							if (tokenObjectId == null) {
+								token = null;
 							}
 							else {
-								if (local_17.Length == 0) {
-									local_17 = context.GetObjectId();
-									local_16 = xmlReader.ReadElementContentAsString();
-									context.AddNewObject(local_16);
+								if (tokenObjectId.Length == 0) {
+									tokenObjectId = context.GetObjectId();
+									token = xmlReader.ReadElementContentAsString();
+									context.AddNewObject(token);
 								}
 								else {
-									local_16 = (string)(context.GetExistingObject(local_17, typeof(string), "token", ""));
+									token = (string)context.GetExistingObject(tokenObjectId, typeof(string), "token", "");
 								}
 							}
 							// The JSON name "token" fills Token here, while in the response type
 							// the same name fills FeedbackToken.
-							local_0.Token = (string)local_16;
-							local_2 = (byte)(local_2 & ~(64));
+							feedbackThread.Token = token;
+							expectedBits = (byte)(expectedBits & ~64);
 						}
 						finally {
 						}
@@ -259,17 +258,17 @@ namespace System.Runtime.CompilerServices {
 						break;
 					}
 				}
-				if (((local_2 & 0) != 0)) {
+				if ((expectedBits & 0) != 0) {
 					try {
-						byte[] loc_6 = new byte[] { 0, };
-						byte[] loc_5 = new byte[] { local_2, };
-						XmlObjectSerializerReadContextComplexJson.ThrowMissingRequiredMembers(local_0, memberNames, loc_5, loc_6);
+						byte[] requiredMembers = new byte[] { 0, };
+						byte[] unreadMembers = new byte[] { expectedBits, };
+						XmlObjectSerializerReadContextComplexJson.ThrowMissingRequiredMembers(feedbackThread, memberNames, unreadMembers, requiredMembers);
 					}
 					finally {
 					}
 				}
 				// A member missing from the input is never assigned before return.
-				return local_0;
+				return feedbackThread;
 			}
 			finally {
 			}

@@ -26,25 +26,25 @@ namespace System.Runtime.CompilerServices {
 	[__BlockReflection]
 	public static class Type50 {
 		public static void WriteFeedbackThreadToJson(System.Runtime.Serialization.XmlWriterDelegator xmlWriter, object obj, System.Runtime.Serialization.Json.XmlObjectSerializerWriteContextComplexJson context, System.Runtime.Serialization.ClassDataContract dataContract, System.Xml.XmlDictionaryString[] memberNames) {
-			var local_0 = (global::Microsoft.HockeyApp.Model.FeedbackThread)(obj);
-			((System.Runtime.Serialization.XmlObjectSerializerContext)context).IncrementItemCount(7);
+			var feedbackThread = (global::Microsoft.HockeyApp.Model.FeedbackThread)(obj);
+			context.IncrementItemCount(7);
 			try {
-				var local_1 = (string)(local_0.CreatedAt);
-				context.WriteString(xmlWriter, (string)(local_1), memberNames[0], null);
+				var createdAt = feedbackThread.CreatedAt;
+				context.WriteString(xmlWriter, createdAt, memberNames[0], null);
 			}
 			finally {
 			}
 			try {
-				var local_2 = (string)(local_0.EMail);
-				context.WriteString(xmlWriter, (string)(local_2), memberNames[1], null);
+				var email = feedbackThread.EMail;
+				context.WriteString(xmlWriter, email, memberNames[1], null);
 			}
 			finally {
 			}
 			try {
-				var local_3 = (int)(local_0.Id);
+				var id = feedbackThread.Id;
 				// Id is written straight to the writer as a number; an int has no null case to
 				// handle, matching the reader's refusal of null for this member.
-				xmlWriter.WriteInt((int)(local_3), memberNames[2], null);
+				xmlWriter.WriteInt(id, memberNames[2], null);
 			}
 			finally {
 			}
@@ -52,35 +52,35 @@ namespace System.Runtime.CompilerServices {
 			// list throws. A null list is written as a JSON null inside it.
 			xmlWriter.WriteStartElement(memberNames[3], null);
 			try {
-				var local_4 = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(local_0.messages);
-				if ((local_4 == null)) {
+				var messages = feedbackThread.messages;
+				if (messages == null) {
 					context.WriteNull(xmlWriter, typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>), true);
 				}
 				else {
 					// The flag is true only when the list's runtime type is exactly
 					// List<FeedbackMessage>.
-					context.InternalSerializeReference(xmlWriter, (object)(local_4), (((object)(local_4)).GetType().TypeHandle.Equals((typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle))), false, -3, typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle);
+					context.InternalSerializeReference(xmlWriter, messages, messages.GetType().TypeHandle.Equals(typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle), false, -3, typeof(global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>).TypeHandle);
 				}
 			}
 			finally {
 				xmlWriter.WriteEndElement();
 			}
 			try {
-				var local_5 = (string)(local_0.Name);
-				context.WriteString(xmlWriter, (string)(local_5), memberNames[4], null);
+				var name = feedbackThread.Name;
+				context.WriteString(xmlWriter, name, memberNames[4], null);
 			}
 			finally {
 			}
 			try {
-				var local_6 = (int)(local_0.Status);
+				var status = feedbackThread.Status;
 				// Status goes out as a number, matching the int that Type49 reads for it.
-				xmlWriter.WriteInt((int)(local_6), memberNames[5], null);
+				xmlWriter.WriteInt(status, memberNames[5], null);
 			}
 			finally {
 			}
 			try {
-				var local_7 = (string)(local_0.Token);
-				context.WriteString(xmlWriter, (string)(local_7), memberNames[6], null);
+				var token = feedbackThread.Token;
+				context.WriteString(xmlWriter, token, memberNames[6], null);
 			}
 			finally {
 			}

@@ -26,22 +26,22 @@ namespace System.Runtime.CompilerServices {
 	[__BlockReflection]
 	public static class Type54 {
 		public static object ReadArrayOfFeedbackMessageFromJson(System.Runtime.Serialization.XmlReaderDelegator xmlReader, System.Runtime.Serialization.Json.XmlObjectSerializerReadContextComplexJson context, System.Xml.XmlDictionaryString emptyDictionaryString, System.Xml.XmlDictionaryString itemName, System.Runtime.Serialization.CollectionDataContract collectionContract) {
-			var local_0 = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(new global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>());
+			var feedbackMessages = new global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>();
 			// The list is registered with the context before its items are read.
-			context.AddNewObject(local_0);
-			var local_1 = context.GetObjectId();
+			context.AddNewObject(feedbackMessages);
+			var objectId = context.GetObjectId();
 			try {
 				{
 					// The int.MaxValue bound caps matched items. A skipped element decrements the
 					// counter, so it does not use up a slot.
-					for (int local_2 = 0; (local_2 < 0x7fffffff); local_2 = (local_2 + 1)) {
+					for (int i = 0; i < Int32.MaxValue; i++) {
 						if (xmlReader.IsStartElement(itemName, emptyDictionaryString)) {
-							((System.Runtime.Serialization.XmlObjectSerializerContext)context).IncrementItemCount(1);
+							context.IncrementItemCount(1);
 							try {
-								global::Microsoft.HockeyApp.Model.FeedbackMessage local_3 = (global::Microsoft.HockeyApp.Model.FeedbackMessage)context.InternalDeserialize(xmlReader, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle, "item", ""); 
+								global::Microsoft.HockeyApp.Model.FeedbackMessage feedbackMessage = (global::Microsoft.HockeyApp.Model.FeedbackMessage)context.InternalDeserialize(xmlReader, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle, "item", ""); 
 								// Whatever InternalDeserialize returns is added as is, so a null
 								// result becomes a null entry.
-								local_0.Add((global::Microsoft.HockeyApp.Model.FeedbackMessage)local_3);
+								feedbackMessages.Add(feedbackMessage);
 							}
 							finally {
 							}
@@ -56,7 +56,7 @@ namespace System.Runtime.CompilerServices {
 								if (xmlReader.IsStartElement()) {
 									try {
 										context.SkipUnknownElement(xmlReader);
-										local_2--;
+										i--;
 									}
 									finally {
 									}
@@ -70,7 +70,7 @@ namespace System.Runtime.CompilerServices {
 						}
 					}
 				}
-				return local_0;
+				return feedbackMessages;
 			}
 			finally {
 			}

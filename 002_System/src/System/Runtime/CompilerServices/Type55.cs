@@ -28,30 +28,30 @@ namespace System.Runtime.CompilerServices {
 	[__BlockReflection]
 	public static class Type55 {
 		public static void WriteArrayOfFeedbackMessageToJson(System.Runtime.Serialization.XmlWriterDelegator xmlWriter, object obj, System.Runtime.Serialization.Json.XmlObjectSerializerWriteContextComplexJson context, System.Runtime.Serialization.CollectionDataContract collectionContract) {
-			var local_0 = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(obj);
+			var feedbackMessages = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(obj);
 			// The item element name comes from the context, not from collectionContract.
-			global::System.Xml.XmlDictionaryString local_1 = context.CollectionItemName;
+			global::System.Xml.XmlDictionaryString itemName = context.CollectionItemName;
 			try {
-				((System.Runtime.Serialization.XmlObjectSerializerWriteContext)context).IncrementCollectionCountGeneric<global::Microsoft.HockeyApp.Model.FeedbackMessage>(xmlWriter, (global::System.Collections.Generic.ICollection<global::Microsoft.HockeyApp.Model.FeedbackMessage>)local_0);
-				using (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>.Enumerator local_2 = local_0.GetEnumerator()) {
+				context.IncrementCollectionCountGeneric<global::Microsoft.HockeyApp.Model.FeedbackMessage>(xmlWriter, feedbackMessages);
+				using (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>.Enumerator enumerator = feedbackMessages.GetEnumerator()) {
 					try {
 						// In the JSON-to-XML mapping, the type="array" attribute marks the element
 						// as a JSON array rather than an object.
 						xmlWriter.WriteAttributeString(null, "type", "", "array");
 						// An empty list writes only the attribute, giving an empty array.
-						while (local_2.MoveNext()) {
-							global::Microsoft.HockeyApp.Model.FeedbackMessage local_3 = (global::Microsoft.HockeyApp.Model.FeedbackMessage)(local_2.Current);
+						while (enumerator.MoveNext()) {
+							global::Microsoft.HockeyApp.Model.FeedbackMessage feedbackMessage = enumerator.Current;
 							// Each item element is closed in finally, so it is closed even when
 							// writing the entry throws.
-							xmlWriter.WriteStartElement(local_1, null);
+							xmlWriter.WriteStartElement(itemName, null);
 							try {
-								if ((local_3 == null)) {
+								if (feedbackMessage == null) {
 									context.WriteNull(xmlWriter, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage), true);
 								}
 								else {
 									// The flag is true only when the entry's runtime type is
 									// exactly FeedbackMessage.
-									context.InternalSerializeReference(xmlWriter, (object)(local_3), (((object)(local_3)).GetType().TypeHandle.Equals((typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle))), false, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle);
+									context.InternalSerializeReference(xmlWriter, feedbackMessage, feedbackMessage.GetType().TypeHandle.Equals(typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle), false, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle);
 								}
 							}
 							finally {

@@ -28,25 +28,25 @@ namespace System.Runtime.CompilerServices {
 	[__BlockReflection]
 	public static class Type56 {
 		public static void ReadArrayOfFeedbackMessageFromJsonIsGetOnly(System.Runtime.Serialization.XmlReaderDelegator xmlReader, System.Runtime.Serialization.Json.XmlObjectSerializerReadContextComplexJson context, System.Xml.XmlDictionaryString emptyDictionaryString, System.Xml.XmlDictionaryString itemName, System.Runtime.Serialization.CollectionDataContract collectionContract) {
-			System.Int32 local_0 = default;
+			System.Int32 memberIndex = default;
 			// The target is the list the context already holds for this member. Its current
 			// entries are kept, and new items are appended after them.
-			global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage> local_1 = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(context.GetCollectionMember());
+			global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage> feedbackMessages = (global::System.Collections.Generic.List<global::Microsoft.HockeyApp.Model.FeedbackMessage>)(context.GetCollectionMember());
 			// The null check sits inside this test, so an array with no leading item element never
 			// reaches it.
 			if (xmlReader.IsStartElement(itemName, emptyDictionaryString)) {
-				if ((local_1 == null)) {
+				if (feedbackMessages == null) {
 					XmlObjectSerializerReadContext.ThrowNullValueReturnedForGetOnlyCollectionException(typeof(System.Collections.Generic.List<Microsoft.HockeyApp.Model.FeedbackMessage>));
 				}
 				else {
 					try {
 						// As in Type54, a skipped element decrements the counter, so only matched
 						// items count toward the int.MaxValue bound.
-						for (int local_2 = 0; (local_2 < 0x7fffffff); local_2 = (local_2 + 1)) {
+						for (int i = 0; i < Int32.MaxValue; i++) {
 							if (xmlReader.IsStartElement(itemName, emptyDictionaryString)) {
-								((System.Runtime.Serialization.XmlObjectSerializerContext)context).IncrementItemCount(1);
-								global::Microsoft.HockeyApp.Model.FeedbackMessage local_3 = (global::Microsoft.HockeyApp.Model.FeedbackMessage)context.InternalDeserialize(xmlReader, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle, "item", ""); 
-								local_1.Add((global::Microsoft.HockeyApp.Model.FeedbackMessage)local_3);
+								context.IncrementItemCount(1);
+								global::Microsoft.HockeyApp.Model.FeedbackMessage feedbackMessage = (global::Microsoft.HockeyApp.Model.FeedbackMessage)context.InternalDeserialize(xmlReader, -3, typeof(global::Microsoft.HockeyApp.Model.FeedbackMessage).TypeHandle, "item", ""); 
+								feedbackMessages.Add(feedbackMessage);
 							}
 							else {
 								if ((xmlReader.NodeType == System.Xml.XmlNodeType.EndElement)) {
@@ -56,7 +56,7 @@ namespace System.Runtime.CompilerServices {
 									if (xmlReader.IsStartElement()) {
 										try {
 											context.SkipUnknownElement(xmlReader);
-											local_2--;
+											i--;
 										}
 										finally {
 										}
@@ -71,9 +71,9 @@ namespace System.Runtime.CompilerServices {
 					finally {
 					}
 				}
-				// Reached only on the path that began on an item element. local_0 is passed here
+				// Reached only on the path that began on an item element. memberIndex is passed here
 				// still at its default of zero.
-				context.CheckEndOfArray(xmlReader, local_0, itemName, emptyDictionaryString);
+				context.CheckEndOfArray(xmlReader, memberIndex, itemName, emptyDictionaryString);
 			}
 		}
 	}
